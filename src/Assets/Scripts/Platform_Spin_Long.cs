@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Platform_Spin_Long : MonoBehaviour{
+	
+
+	
+	public IEnumerator move_platform(){
+		while(true) {
+    	yield return new WaitForSeconds(Random.Range(4,12));
+    	if(!animation.isPlaying)
+       	animation.Play();
+		}
+
+	}
+
+	public IEnumerator Main(){
+		yield return StartCoroutine("move_platform");
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+using Boo;
+
+[Serializable]
+public class gravityManager : MonoBehaviour { 
+}

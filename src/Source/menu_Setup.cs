@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class menu_Setup : MonoBehaviour
+{
+	public void Main()
+	{
+	}
+}
