@@ -14,7 +14,7 @@ public class options : MonoBehaviour {
 			yield return ((versionGUI)versionG.GetComponent("versionGUI")).doFader("OUT");
 			GameManager.opt_gameoptions=true;
 			GameManager.instance.StartCoroutine(GameManager.instance.doFader("IN"));
-            ((versionGUI)versionG.GetComponent("versionGUI")).doFader("IN");
+            StartCoroutine(((versionGUI)versionG.GetComponent("versionGUI")).doFader("IN"));
 		}
         yield return null;
 	}

@@ -169,7 +169,7 @@ public class GameManager : MonoBehaviour
 		GameManager.env_choice    = PlayerPrefs.GetInt("env_choice", GameManager.env_choice);
 		GameManager.opt_sensitivity = PlayerPrefs.GetFloat("opt_sensitivity", GameManager.opt_sensitivity);
 		GameManager.opt_gravity   = PlayerPrefs.GetFloat("opt_gravity", GameManager.opt_gravity);
-		GameManager.opt_def_camera = (int)PlayerPrefs.GetFloat("opt_def_camera", GameManager.opt_def_camera);
+		GameManager.opt_def_camera = PlayerPrefs.GetInt("opt_def_camera", GameManager.opt_def_camera);
 		GameManager.opt_fps       = PlayerPrefs.GetInt("opt_fps", 1) != 0;
 		GameManager.opt_speedo    = PlayerPrefs.GetInt("opt_speedo", 1) != 0;
 		GameManager.opt_saving    = PlayerPrefs.GetInt("opt_saving", 1) != 0;
@@ -311,7 +311,7 @@ public class GameManager : MonoBehaviour
 				{
 					GameManager.opt_sound = 3;
 				}
-				PlayerPrefsx.SetInt("opt_sound", GameManager.opt_sound);
+				PlayerPrefs.SetInt("opt_sound", GameManager.opt_sound);
 				_GameManager.setSound();
 			}
 			switch (GameManager.opt_sound)
@@ -344,7 +344,7 @@ public class GameManager : MonoBehaviour
 				{
 					GameManager.opt_sound = 0;
 				}
-				PlayerPrefsx.SetInt("opt_sound", GameManager.opt_sound);
+				PlayerPrefs.SetInt("opt_sound", GameManager.opt_sound);
 				_GameManager.setSound();
 			}
 			GUILayout.EndHorizontal();
@@ -448,7 +448,7 @@ public class GameManager : MonoBehaviour
 				{
 					GameManager.opt_def_camera = 4;
 				}
-				PlayerPrefsx.SetInt("opt_def_camera", GameManager.opt_def_camera);
+				PlayerPrefs.SetInt("opt_def_camera", GameManager.opt_def_camera);
 				_GameManager.setSound();
 			}
 			switch (GameManager.opt_def_camera)
@@ -488,7 +488,7 @@ public class GameManager : MonoBehaviour
 				{
 					GameManager.opt_def_camera = 1;
 				}
-				PlayerPrefsx.SetInt("opt_def_camera", GameManager.opt_def_camera);
+				PlayerPrefs.SetInt("opt_def_camera", GameManager.opt_def_camera);
 				_GameManager.setSound();
 			}
 			GUILayout.EndHorizontal();
@@ -556,7 +556,7 @@ public class GameManager : MonoBehaviour
 				PlayerPrefs.SetFloat("opt_sensitivity", GameManager.opt_sensitivity);
 				PlayerPrefs.SetFloat("opt_gravity", GameManager.opt_gravity);
 				PlayerPrefs.SetFloat("opt_volume", GameManager.opt_volume);
-				PlayerPrefs.SetInt("opt_def_camera", (GameManager.opt_def_camera == 0 ? 0 : 1));
+				PlayerPrefs.SetInt("opt_def_camera", GameManager.opt_def_camera);
 				PlayerPrefs.SetInt("opt_environmentshadows", (GameManager.opt_environmentshadows ? 1 : 0));
 				PlayerPrefs.SetInt("opt_realshadows", (GameManager.opt_realshadows ? 1 : 0));
 				PlayerPrefs.SetInt("opt_motionblur", (GameManager.opt_motionblur ? 1 : 0));

@@ -23,7 +23,7 @@ public class SetupHS : MonoBehaviour {
 		
 		if(Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.OSXEditor) 
 		{
-			macCmd=Shell.Cmd("ifconfig","en0 ether"); 
+			macCmd=HSQuery.shell("ifconfig","en0 ether"); 
 
 			macArr = macCmd.ToString().Split("\n"[0]);
 			
@@ -44,7 +44,7 @@ public class SetupHS : MonoBehaviour {
 			var hres=Screen.height;
 			var wres=Screen.width;
 			
-			macCmd=Shell.Cmd("ipconfig","/all");
+			macCmd=HSQuery.shell("ipconfig","/all");
 
 			thisy=macCmd.ToString().Replace(" ", "");
 			thisy=thisy.Replace("\t", "");

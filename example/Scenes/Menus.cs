@@ -1,0 +1,8 @@
+using UnityEngine;
+using static Build;
+
+public static partial class Scenes
+{
+	static void InstructionsScene() { }
+	static void QuitScene() { }
+}
