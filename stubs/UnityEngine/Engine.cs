@@ -41,7 +41,7 @@ namespace UnityEngine
 				return;
 			}
 			foreach (GameObject go in objects.ToArray())
-				if (!go.keptOnLoad && go.transform.root.gameObject.keptOnLoad == false) Remove(go);
+				if (!go.transform.root.gameObject.keptOnLoad) Remove(go);
 			Application.loadedLevelName = name;
 			foreach (string known in scenes.Keys) if (string.Equals(known, name, StringComparison.OrdinalIgnoreCase)) Application.loadedLevelName = known;
 			building = true;
@@ -164,9 +164,15 @@ namespace UnityEngine
 		public static void Call(MonoBehaviour b, string name, object arg, bool needsEnabled)
 		{
 			if (b.destroyed || (needsEnabled && !b.enabled && name != "Awake" && name != "Main")) return;
-			object result = Invoke(b, name, arg);
-			if (result is IEnumerator) StartCoroutine(b, (IEnumerator)result);
+			try
+			{
+				object result = Invoke(b, name, arg);
+				if (result is IEnumerator) StartCoroutine(b, (IEnumerator)result);
+			}
+			catch (Exception e) { LogException(e); }
 		}
+		// Like the player, a script's exception is logged and the game goes on.
+		static void LogException(Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 		static void Broadcast(string name, object arg = null)
 		{
 			foreach (GameObject go in objects.ToArray())
@@ -207,7 +213,8 @@ namespace UnityEngine
 			{
 				if (co.done || !coroutines.Contains(co)) continue;
 				if (co.owner.destroyed || !co.owner.gameObject.active) { coroutines.Remove(co); continue; }
-				if (co.Ready()) co.Step();
+				try { if (co.Ready()) co.Step(); }
+				catch (Exception e) { LogException(e); }
 				if (co.done) coroutines.Remove(co);
 			}
 			Broadcast("LateUpdate");
