@@ -22,7 +22,7 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Shader shader;
+		public Shader shader = new Shader();
 		public Color color = Color.white;
 		public Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		public Material(string name) { this.name = name; }
@@ -105,7 +105,7 @@ namespace UnityEngine
 
 	// Particles are counted, not drawn: while emitting, the count rises by the emission rate each second, and
 	// each lives `energy` seconds; a one-shot emitter emits its burst once.
-	public class ParticleEmitter : Component
+	public class ParticleEmitter : Component, ICloneState
 	{
 		public bool emit = true, oneShot;
 		public float minSize = 0.1f, maxSize = 0.1f, minEmission = 50f, maxEmission = 50f, energy = 1f;
@@ -122,6 +122,7 @@ namespace UnityEngine
 				return (int)n;
 			}
 		}
+		void ICloneState.AfterClone() { batches = new List<KeyValuePair<float, float>>(); lastFrame = -1; }
 		void Advance()
 		{
 			if (lastFrame == Engine.frameCount) return;

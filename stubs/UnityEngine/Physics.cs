@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics engine, which is not rebuilt: axis-aligned box and sphere colliders, triggers,
 // layers, ray and line casts, and rigid bodies integrated one fixed step at a time (semi-implicit Euler with
-// a simple box inertia), pushed out of what they touch along the least overlap. Plain, but the cars drive.
+// a simple box inertia), pushed out of what they touch along the least overlap, with friction. Plain, but the
+// cars drive.
 using System;
 using System.Collections.Generic;
 
@@ -163,6 +164,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		const float Friction = 0.6f;
 		static HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(), triggered = new HashSet<(Collider, Collider)>();
 
@@ -245,7 +247,14 @@ namespace UnityEngine
 						body.transform.position += push;
 						Vector3 n = push.normalized;
 						float into = Vector3.Dot(body.velocity, n);
-						if (into < 0) body.velocity -= n * into;
+						if (into < 0)
+						{
+							// Friction as of a default material: the push takes off sliding and turning speed (Coulomb, 0.6).
+							body.velocity -= n * into;
+							float slide = body.velocity.magnitude, keep = slide > 1e-6f ? Math.Max(0, 1 + into * Friction / slide) : 0;
+							body.velocity *= keep;
+							body.angularVelocity *= Math.Max(keep, 0.9f);
+						}
 						nowTouching.Add((mine, other));
 						if (!touching.Contains((mine, other)))
 						{

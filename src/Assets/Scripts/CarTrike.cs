@@ -531,6 +531,7 @@ public class CarTrike : MonoBehaviour
 			}
 			if (GameManager.can_start)
 			{
+				GameManager.speedoRPM = rigidbody.velocity.magnitude;
 				if (!offGround)
 				{
 					if (GameManager.Wheelie < 99)

@@ -421,6 +421,7 @@ public class Car : MonoBehaviour
 		{
 			//speedometer
 			myRM = myR.velocity.magnitude;
+			GameManager.speedoRPM = myRM;
 			RAM = myR.angularVelocity.magnitude;
 			if (!offGround)
 			{
