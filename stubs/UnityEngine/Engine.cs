@@ -123,7 +123,7 @@ namespace UnityEngine
 				copy.gameObject = go;
 				if (copy is MonoBehaviour) { ((MonoBehaviour)copy).awoken = false; ((MonoBehaviour)copy).started = false; }
 				if (copy is Transform) ((Transform)copy).children = new List<Transform>();
-				if (copy is Component) Cloned(copy);
+				if (copy is ICloneState) ((ICloneState)copy).AfterClone();
 				go.components.Add(copy);
 				map[c] = copy;
 			}
@@ -133,7 +133,6 @@ namespace UnityEngine
 			foreach (Transform child in source.transform.children) CloneTree(child.gameObject, tr, map);
 			return go;
 		}
-		static void Cloned(Component copy) { if (copy is ICloneState) ((ICloneState)copy).AfterClone(); }
 
 		static MethodInfo Method(Type type, string name)
 		{

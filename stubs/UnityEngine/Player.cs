@@ -92,7 +92,6 @@ namespace UnityEngine
 				if (!q.Value && held.Remove(q.Key)) up.Add(q.Key);
 			}
 			queued.Clear();
-			foreach (string name in down) if (!pressedOnce.Contains(name)) continue;
 		}
 
 		public static bool GetKey(string name) { return held.Contains(Norm(name)); }
