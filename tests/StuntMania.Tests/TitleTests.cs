@@ -43,6 +43,10 @@ public class TitleTests : GameTest
 		Assert.Contains("GUITexture menu_crazy: menu_crazy ", Screen());
 		Run("click menu_about");
 		Assert.Contains("OpenURL http://games.maker.example/", Output());
+		float car = GameObject.Find("menu_car1").transform.eulerAngles.y, backdrop = GameObject.Find("backdrop").transform.eulerAngles.y;
+		Run("frames 50");
+		Assert.Equal(car + 25f, GameObject.Find("menu_car1").transform.eulerAngles.y, 1);
+		Assert.Equal(backdrop + 2f, GameObject.Find("backdrop").transform.eulerAngles.y, 1);
 
 		Run("click menu_timed", "frames 5", "click menu_challenge", "frames 80");
 		Assert.True(X("menu_opt") < -1 && X("menu_crazy") < -1);
