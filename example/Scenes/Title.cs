@@ -123,12 +123,12 @@ public static partial class Scenes
 	// Sets a script's numbered fields prefix1 … prefixN.
 	static void FillNumbered(object script, string prefix, int n, Func<int, object> value)
 	{
-		for (int i = 1; i <= n; i++) script.GetType().GetField(prefix + i).SetValue(script, value(i));
+		for (int i = 1; i <= n; i++) Set(script, (prefix + i, value(i)));
 	}
 
 	// Sets a script's fields named like the objects (time_time, time_left, time_right).
 	static void FillNamed(object script, params Transform[] objects)
 	{
-		foreach (Transform t in objects) script.GetType().GetField(t.name).SetValue(script, t);
+		foreach (Transform t in objects) Set(script, (t.name, (object)t));
 	}
 }
