@@ -123,31 +123,11 @@ namespace WebStandIn
 			context.Response.Close();
 		}
 
-		// An application/x-www-form-urlencoded or multipart/form-data body, as fields.
+		// The posted form (application/x-www-form-urlencoded, as the game's WWW sends it), as fields.
 		static NameValueCollection ReadForm(HttpListenerRequest request)
 		{
-			string text;
 			using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-				text = reader.ReadToEnd();
-			string type = request.ContentType ?? "";
-			if (!type.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase))
-				return HttpUtility.ParseQueryString(text);
-			var form = new NameValueCollection();
-			string boundary = Regex.Match(type, "boundary=\"?([^\";]+)\"?").Groups[1].Value;
-			if (boundary == "")
-				return form;
-			foreach (string part in text.Split("--" + boundary))
-			{
-				int split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-				if (split < 0)
-					continue;
-				Match name = Regex.Match(part.Substring(0, split), "\\bname=\"?([^\";\r\n]+)\"?");
-				if (!name.Success)
-					continue;
-				string value = part.Substring(split + 4);
-				form[name.Groups[1].Value] = value.EndsWith("\r\n") ? value.Substring(0, value.Length - 2) : value;
-			}
-			return form;
+				return HttpUtility.ParseQueryString(reader.ReadToEnd());
 		}
 
 		// score_manager.PostScores: gameMode is "MODE_USERID" (MODE escaped), env is the level.
