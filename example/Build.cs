@@ -4,10 +4,14 @@ using UnityEngine;
 
 public static class Build
 {
+	// A child starts at its parent's place.
 	public static GameObject Make(string name, Transform parent = null, params Type[] components)
 	{
 		GameObject go = new GameObject(name, components);
-		if (parent != null) go.transform.parent = parent;
+		if (parent == null) return go;
+		go.transform.parent = parent;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localRotation = Quaternion.identity;
 		return go;
 	}
 	public static GameObject At(GameObject go, float x, float y, float z) { go.transform.localPosition = new Vector3(x, y, z); return go; }

@@ -75,9 +75,9 @@ public static partial class Scenes
 		{
 			GameObject bonus = Box("bonus_" + marker.Name.Substring(9), null, 0, 1, z += 4, 2, 2, 2, true);
 			bonus.AddComponent(marker);
-			Add<bonus_lowtech>(Look(Part("icon", bonus.transform), "bonus_icon"));
-			Add<bonus_lowtech>(Look(Part("LOW", bonus.transform), "bonus_low"));
-			Add<bonusLightController>(Part("light", bonus.transform, typeof(Light)));
+			Add<bonus_lowtech>(Look(Make("icon", bonus.transform), "bonus_icon"));
+			Add<bonus_lowtech>(Look(Make("LOW", bonus.transform), "bonus_low"));
+			Add<bonusLightController>(Make("light", bonus.transform, typeof(Light)));
 		}
 		Box("Lantern", null, 0, 1, z += 4, 2, 2, 2, true);
 		Add<HardArea>(Box("hardarea", null, 0, 1, z += 4, 2, 2, 2, true));
@@ -87,7 +87,7 @@ public static partial class Scenes
 		{
 			GameObject powerup = timer.powerups[i] = Box("bonus_" + kinds[i], null, 0, 1, z += 4, 2, 2, 2, true);
 			Add<powerup_spin>(powerup);
-			Add<bonus_lowtech>(Look(Part("box", powerup.transform), "powerup_" + kinds[i]));
+			Add<bonus_lowtech>(Look(Make("box", powerup.transform), "powerup_" + kinds[i]));
 		}
 		timer.teleports = new GameObject[3];
 		Vector3[] spots = { new Vector3(0, 0.4f, z + 8), new Vector3(-30, 0.4f, 0), new Vector3(30, 0.4f, -30) };
@@ -95,8 +95,8 @@ public static partial class Scenes
 		{
 			GameObject teleport = timer.teleports[i] = Box("myTeleport_" + i, null, spots[i].x, spots[i].y, spots[i].z, 4, 3, 4, true);
 			((BoxCollider)teleport.collider).center = new Vector3(0, 1, 0);
-			Add<teleport_Spin_MIddle>(Look(Part("middle", teleport.transform), "teleport_middle"));
-			Add<teleport_Spin_Arrows>(Look(Part("arrows", teleport.transform), "teleport_arrows"));
+			Add<teleport_Spin_MIddle>(Look(Make("middle", teleport.transform), "teleport_middle"));
+			Add<teleport_Spin_Arrows>(Look(Make("arrows", teleport.transform), "teleport_arrows"));
 			teleport.SetActiveRecursively(false);
 		}
 
@@ -104,7 +104,7 @@ public static partial class Scenes
 		for (int i = 1; i <= 21; i++)
 		{
 			GameObject bubble = At(Make(i.ToString(), null, typeof(wp_1to41)), -8, 1, 4 * i);
-			SphereCollider sphere = Add<SphereCollider>(Part("sphere_bubble", bubble.transform));
+			SphereCollider sphere = Add<SphereCollider>(Make("sphere_bubble", bubble.transform));
 			sphere.radius = 1f;
 			sphere.isTrigger = true;
 		}
@@ -160,11 +160,11 @@ public static partial class Scenes
 		hull.center = new Vector3(0, 0.35f, 0);
 		hull.size = new Vector3(1.4f, 0.4f, 2.6f);
 		Add<CarColliderSetup>(car);
-		GameObject look = Look(Part("body", car.transform), "car" + GameManager.car_choice);
+		GameObject look = Look(Make("body", car.transform), "car" + GameManager.car_choice);
 		Add<carShadowController>(look);
 		Add<swapCubeMap>(look);
-		Add<fakeShadowController>(Part("shadow", car.transform));
-		GameObject mirror = Part("Mirror", car.transform, typeof(Camera));
+		Add<fakeShadowController>(Make("shadow", car.transform));
+		GameObject mirror = Make("Mirror", car.transform, typeof(Camera));
 		mapCamera map = Add<mapCamera>(mirror);
 		map.mapRT = new RenderTexture("mirror_rt");
 		map.alpha = Tex("mirror_alpha"); map.overlay = Tex("mirror_overlay"); map.back = Tex("mirror_back");
@@ -202,12 +202,12 @@ public static partial class Scenes
 			}
 
 		Func<string, float, float, float, Transform> point = (name, x, y, z) => At(Make(name, car.transform), x, y, z).transform;
-		Func<string, Transform> sound = name => Sound(Part(name, car.transform), name, name == "audio_engine" ? 5f : 1.5f, name == "audio_engine").transform;
+		Func<string, Transform> sound = name => Sound(Make(name, car.transform), name, name == "audio_engine" ? 5f : 1.5f, name == "audio_engine").transform;
 		MonoBehaviour logic = trike ? (MonoBehaviour)Add<CarTrike>(car) : Add<Car>(car);
 		Set(logic, ("mySkin", skin), ("teleport_particle", teleportParticles), ("pink_particles", colours[0]), ("green_particles", colours[1]),
 			("yellow_particles", colours[2]), ("blue_particles", colours[3]), ("red_particles", colours[4]),
 			("exhaust_l", Emitter("exhaust_l", car.transform, true)), ("exhaust_r", Emitter("exhaust_r", car.transform, true)),
-			("exlight_l", Part("exlight_l", car.transform, typeof(Light)).light), ("exlight_r", Part("exlight_r", car.transform, typeof(Light)).light),
+			("exlight_l", Make("exlight_l", car.transform, typeof(Light)).light), ("exlight_r", Make("exlight_r", car.transform, typeof(Light)).light),
 			("ss_particles", Emitter("ss_particles", car.transform, false)), ("arrow", Look(point("arrow", 0, 1.2f, 0).gameObject, "arrow")),
 			("audio_engine", sound("audio_engine")), ("audio_spinout", sound("audio_spinout")), ("audio_hangtime", sound("audio_hangtime")),
 			("audio_brakes", sound("audio_brakes")), ("bump", sound("bump")), ("audioBonus", sound("audioBonus")),
@@ -235,7 +235,7 @@ public static partial class Scenes
 	// The wheel's look: a Graphic child with the wheelie particles; the suspension places it.
 	static GameObject WheelGraphic(Transform wheel)
 	{
-		GameObject graphic = Look(Part("Graphic", wheel), "wheel");
+		GameObject graphic = Look(Make("Graphic", wheel), "wheel");
 		Emitter("CarPartiles_Wheels", graphic.transform, false);
 		return graphic;
 	}
@@ -245,9 +245,6 @@ public static partial class Scenes
 	{
 		foreach ((string, object) f in fields) o.GetType().GetField(f.Item1).SetValue(o, f.Item2);
 	}
-
-	// A child at its parent's place (Make keeps the world place, as Unity's parenting does).
-	static GameObject Part(string name, Transform parent, params Type[] components) { return At(Make(name, parent, components), 0, 0, 0); }
 
 	static GameObject Box(string name, Transform parent, float x, float y, float z, float sx, float sy, float sz, bool trigger = false)
 	{
@@ -264,7 +261,7 @@ public static partial class Scenes
 	}
 	static ParticleEmitter Emitter(string name, Transform parent, bool emit)
 	{
-		ParticleEmitter e = Add<ParticleEmitter>(Part(name, parent));
+		ParticleEmitter e = Add<ParticleEmitter>(Make(name, parent));
 		e.emit = emit;
 		return e;
 	}
