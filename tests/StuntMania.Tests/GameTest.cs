@@ -1,6 +1,7 @@
 // What every test shares: a fresh run of the player from the boot scene, with its own PlayerPrefs file.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,20 +22,13 @@ public abstract class GameTest : IDisposable
 	// The game keeps its state in GameManager's statics, as Unity does across scenes: a new run starts them anew.
 	protected static void ResetStatics()
 	{
-		foreach (var f in typeof(GameManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
-			if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, Fresh[f.Name]);
+		foreach (var field in Fresh) field.Key.SetValue(null, field.Value);
 		SystemInfo.graphicsDeviceVendor = "Stand-in";
 		SystemInfo.graphicsDeviceName = "Stand-in Graphics";
-		Time.timeScale = 1f;
 	}
-	static readonly System.Collections.Generic.Dictionary<string, object> Fresh = Snapshot();
-	static System.Collections.Generic.Dictionary<string, object> Snapshot()
-	{
-		var values = new System.Collections.Generic.Dictionary<string, object>();
-		foreach (var f in typeof(GameManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
-			values[f.Name] = f.GetValue(null);
-		return values;
-	}
+	static readonly System.Collections.Generic.Dictionary<System.Reflection.FieldInfo, object> Fresh = typeof(GameManager)
+		.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public)
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 
 	protected void Boot(int frames = 60) { Host.Boot(); Host.Frames(frames); }
 	protected void Run(params string[] commands) { foreach (string c in commands) Host.Run(c); }
