@@ -50,7 +50,15 @@ public static class Host
 			case "leave":
 				if ((go = Named(rest)) != null) go.SendMessage("OnMouseExit");
 				break;
-			case "button": GUI.Click(rest); break;
+			case "button":
+				{
+					// "[Style] N" names the Nth button of a style; "\n" in a text stands for a line break.
+					int close = rest.StartsWith("[") ? rest.IndexOf(']') : -1;
+					string nth = close < 0 ? string.Empty : rest.Substring(close + 1).Trim();
+					if (close < 0) GUI.Click(rest.Replace("\\n", "\n"));
+					else GUI.Click(rest.Substring(0, close + 1), nth.Length == 0 ? 0 : int.Parse(nth, CultureInfo.InvariantCulture));
+					break;
+				}
 			case "type":
 			case "slider":
 				{

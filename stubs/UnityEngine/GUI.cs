@@ -1,6 +1,7 @@
 // Stand-in for Unity's immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle) and the GUITexture/GUIText
 // elements. Nothing is drawn: each control of a frame is recorded as text, and the host clicks buttons,
-// toggles and toolbar items by their text and types into text fields and sliders by their index.
+// toggles and toolbar items by their text (or by their style as "[Style]") and types into text fields and
+// sliders by their index.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -43,22 +44,22 @@ namespace UnityEngine
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 
 		public static List<GUIControl> controls = new List<GUIControl>(), lastFrame = new List<GUIControl>();
-		static string clickText;
-		static int clickIndex, clickSeen;
+		class PendingClick { public string name; public int nth, seen; }
+		static List<PendingClick> clicks = new List<PendingClick>();
 		static Dictionary<int, string> typed = new Dictionary<int, string>();
 		static Dictionary<int, float> slid = new Dictionary<int, float>();
 		static int textFields, sliders;
 
-		internal static void Reset() { controls.Clear(); lastFrame.Clear(); clickText = null; typed.Clear(); slid.Clear(); }
+		internal static void Reset() { controls.Clear(); lastFrame.Clear(); clicks.Clear(); typed.Clear(); slid.Clear(); }
 
-		// The host's side, answered in the next OnGUI pass, once.
-		public static void Click(string text, int nth = 0) { clickText = text; clickIndex = nth; }
+		// The host's side, answered in the next OnGUI pass, once each.
+		public static void Click(string name, int nth = 0) { clicks.Add(new PendingClick { name = name, nth = nth }); }
 		public static void Type(int index, string text) { typed[index] = text; }
 		public static void Slide(int index, float value) { slid[index] = value; }
 
-		internal static void BeginFrame() { controls = new List<GUIControl>(); textFields = sliders = 0; clickSeen = 0; }
+		internal static void BeginFrame() { controls = new List<GUIControl>(); textFields = sliders = 0; clicks.ForEach(c => c.seen = 0); }
 		internal static void BeginCall() { skin = null; color = Color.white; enabled = true; changed = false; matrix = Matrix4x4.identity; }
-		internal static void EndFrame() { lastFrame = controls; clickText = null; typed.Clear(); slid.Clear(); }
+		internal static void EndFrame() { lastFrame = controls; clicks.Clear(); typed.Clear(); slid.Clear(); }
 
 		internal static void Record(string kind, string text, GUIStyle style)
 		{
@@ -68,11 +69,10 @@ namespace UnityEngine
 		internal static bool Clicked(string kind, string text, GUIStyle style)
 		{
 			Record(kind, text, style);
-			if (clickText == null || text != clickText || !enabled) return false;
-			if (clickSeen++ != clickIndex) return false;
-			clickText = null;
-			changed = true;
-			return true;
+			if (!enabled) return false;
+			foreach (PendingClick c in clicks)
+				if ((text == c.name || "[" + style?.name + "]" == c.name) && c.seen++ == c.nth) { clicks.Remove(c); changed = true; return true; }
+			return false;
 		}
 		internal static string TextField(string text, GUIStyle style)
 		{
@@ -164,7 +164,8 @@ namespace UnityEngine
 
 	public static class Screenshot
 	{
-		// What the host's `screen` command prints: the level, the frame's GUI controls, the active GUI elements.
+		// What the host's `screen` command prints: the level, the frame's GUI controls, the active GUI elements
+		// and the sounds that play.
 		public static string Text()
 		{
 			StringBuilder sb = new StringBuilder();
@@ -178,6 +179,8 @@ namespace UnityEngine
 					sb.AppendLine("  GUITexture " + go.name + ": " + (t.texture == null ? "-" : t.texture.name) + " " + t.color);
 				GUIText g = go.guiText;
 				if (g != null && g.enabled) sb.AppendLine("  GUIText " + go.name + ": \"" + g.text + "\"");
+				AudioSource a = go.audio;
+				if (a != null && a.isPlaying) sb.AppendLine("  AudioSource " + go.name + ": " + a.clip.name);
 			}
 			return sb.ToString();
 		}

@@ -111,8 +111,8 @@ public class TitleTests : GameTest
 		Boot();
 		Run("click menu_opt", "frames 60");
 		Assert.Contains("StuntMANIA Game Options", Screen());
-		GUI.Click(" ", 1); Run("frames 1");  // sound: Music & SFX → Sound Off
-		GUI.Click(" ", 5); Run("frames 1");  // camera: Normal Dynamic → Top Dynamic
+		Run("button [Right_Arrow] 0", "frames 1");  // sound: Music & SFX → Sound Off
+		Run("button [Right_Arrow] 2", "frames 1");  // camera: Normal Dynamic → Top Dynamic
 		Run("slider 0 5.5", "frames 1", "slider 2 0.25", "frames 1", "button FPS Counter", "frames 1", "button Include Driving Obstacles", "frames 1");
 		Assert.Contains("Label \"Sound Off\"", Screen());
 		Assert.Contains("Label \"Top Dynamic\"", Screen());
@@ -147,7 +147,7 @@ public class TitleTests : GameTest
 		Assert.Contains("Label \"imageKeys\"", Screen());
 		Assert.Contains("Welcome to the StuntMANIA!jnr instructions", Screen());
 		Run("button Game Modes", "frames 1");
-		GUI.Click("Timed\nGames"); Run("frames 1");
+		Run("button Timed\\nGames", "frames 1");
 		Assert.Contains("Label \"Timed Games\"", Screen());
 		Run("button Powerups", "frames 1");
 		Assert.Contains("Label \"GRAVITY\"", Screen());
