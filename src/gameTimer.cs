@@ -13,6 +13,7 @@ public class gameTimer : MonoBehaviour
 	public GameObject[] teleports;
 	public GameObject[] powerups;
 	public GameObject[] obstacles;
+	public Texture2D imageKeys;
 
 	public void Start()
 	{
@@ -119,7 +120,10 @@ public class gameTimer : MonoBehaviour
 		if (!GameManager.can_start && GameManager.countdowntogo > 0f)
 			GUI.Label(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 50, 100, 100), ((int)GameManager.countdowntogo + 1).ToString(), "countdown");
 		if (GameManager.pausing)
+		{
 			GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 25, 200, 50), "PAUSED", "countdown");
+			GUI.DrawTexture(new Rect(Screen.width / 2 + 110, Screen.height / 2 - 250, 320, 500), imageKeys);
+		}
 	}
 
 	public void spawnTeleports()

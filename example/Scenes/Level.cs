@@ -25,6 +25,7 @@ public static partial class Scenes
 		GUISkin skin = Skin("StuntManiaSkin");
 		GameObject status = Make("GameStatus");
 		gameTimer timer = Add<gameTimer>(status);
+		timer.imageKeys = Tex("imageKeys");
 		timer.mySkin = skin;
 		timer.myCubeMap = new Cubemap("level" + level + "_cube");
 		Scoring scoring = Add<Scoring>(status);

@@ -63,13 +63,14 @@ public class LevelTests : GameTest
 		int bonus = GameManager.bonScore;
 		Assert.True(bonus > 0);
 		Run("press p", "frames 1");
-		Assert.Contains("Label \"PAUSED\" [countdown]", Screen());
+		Assert.Contains("Label \"PAUSED\" [countdown]\n  Texture \"imageKeys\"", Screen());
 		float clock = GameManager.gameTimer;
 		Run("wait 1");
 		Assert.Equal(clock, GameManager.gameTimer);
 		Assert.Equal(0f, Time.timeScale);
 		Run("press p", "wait 1");
 		Assert.True(GameManager.gameTimer < clock);
+		Assert.DoesNotContain("imageKeys", Screen());
 		GameManager.gameTimer = 0.5f;
 		Run("wait 1");
 		Assert.Equal("_Demo", Application.loadedLevelName);

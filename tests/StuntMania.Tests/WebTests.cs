@@ -110,6 +110,7 @@ public class WebTests : GameTest, IDisposable
 		Assert.Contains("TOTAL Score:   " + score.ToString().PadLeft(7, '0'), screen);
 		Assert.Contains("Your best rank in " + game + ": 1 of 1 (" + score + " points)", screen);
 		Assert.Matches(@"1\. +" + score + "  RAZOR", screen);
+		Assert.Contains("Button \"" + game + "\"", screen);
 		Assert.DoesNotContain("Save Score", screen);
 	}
 

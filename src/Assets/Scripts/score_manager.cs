@@ -251,6 +251,7 @@ public class score_manager : MonoBehaviour
 				break;
 			}
 		}
+		setGameText();
 		StartCoroutine(GetRanks());
 		StartCoroutine(GetScores());
 		if (GameManager.genScore < 1)
@@ -487,59 +488,7 @@ public class score_manager : MonoBehaviour
 				{
 					GameManager.filterGS = 1;
 				}
-				switch (GameManager.filterGS)
-				{
-					case 1:
-					{
-						game_txt = "Crazy Games";
-						break;
-					}
-					case 2:
-					{
-						game_txt = "All Timed Games";
-						break;
-					}
-					case 3:
-					{
-						game_txt = "Timed - 60sec";
-						break;
-					}
-					case 4:
-					{
-						game_txt = "Timed - 120sec";
-						break;
-					}
-					case 5:
-					{
-						game_txt = "Timed - 180sec";
-						break;
-					}
-					case 6:
-					{
-						game_txt = "Timed - 360sec";
-						break;
-					}
-					case 7:
-					{
-						game_txt = "Bubble Bonus";
-						break;
-					}
-					case 8:
-					{
-						game_txt = "Trick Master";
-						break;
-					}
-					case 9:
-					{
-						game_txt = "Speed Freak";
-						break;
-					}
-					case 10:
-					{
-						game_txt = "Bonus Roundup";
-						break;
-					}
-				}
+				setGameText();
 				GameManager.filterNumber = 0;
 				StartCoroutine(GetScores());
 				PlayerPrefs.SetInt("filterGS", GameManager.filterGS);
@@ -786,6 +735,63 @@ public class score_manager : MonoBehaviour
 			GUI.matrix = matOrg;
 			GUI.color = new Color(UnityBuiltins.parseFloat(GUI.color.r), UnityBuiltins.parseFloat(GUI.color.g), UnityBuiltins.parseFloat(GUI.color.b), UnityBuiltins.parseFloat(fader));
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, "black");
+		}
+	}
+
+	public virtual void setGameText()
+	{
+		switch (GameManager.filterGS)
+		{
+			case 1:
+			{
+				game_txt = "Crazy Games";
+				break;
+			}
+			case 2:
+			{
+				game_txt = "All Timed Games";
+				break;
+			}
+			case 3:
+			{
+				game_txt = "Timed - 60sec";
+				break;
+			}
+			case 4:
+			{
+				game_txt = "Timed - 120sec";
+				break;
+			}
+			case 5:
+			{
+				game_txt = "Timed - 180sec";
+				break;
+			}
+			case 6:
+			{
+				game_txt = "Timed - 360sec";
+				break;
+			}
+			case 7:
+			{
+				game_txt = "Bubble Bonus";
+				break;
+			}
+			case 8:
+			{
+				game_txt = "Trick Master";
+				break;
+			}
+			case 9:
+			{
+				game_txt = "Speed Freak";
+				break;
+			}
+			case 10:
+			{
+				game_txt = "Bonus Roundup";
+				break;
+			}
 		}
 	}
 
