@@ -85,7 +85,7 @@ public class powerup_manager : MonoBehaviour {
 		if(GameManager.nitroTime > -1f && GameManager.nitroEnabled) {
 			if(Input.GetButton("nitro")) {
 				GameManager.nitroTime -= Time.deltaTime*10;
-				GameManager.nitro = 2.5f;
+				GameManager.nitro = GameManager.nitroTime > 0f ? 2.5f : 1f;
 				if(GameManager.nitroTime < 0f) GameManager.nitroTime = 0f;
 			} else {
 				if(GameManager.nitroTime < 50f) GameManager.nitroTime += Time.deltaTime*2;

@@ -119,7 +119,7 @@ public class Wheel : MonoBehaviour
                                    velocityAtPointSide / sidewaysSlipVelocity,
                                    sidewaysStiffnessFactor);
 
-                    Vector3 damp2 = upVelocity * (sidewaysDamp * -1);
+                    Vector3 damp2 = myT.TransformDirection(new Vector3(velocityAtPointSide, 0, 0)) * (sidewaysDamp * -1);
 
 
                     parent.AddForceAtPosition(suspForce + damp + forwardFrictionForce * GameManager.nitro + sideFrictionForce + damp2, hit.point);

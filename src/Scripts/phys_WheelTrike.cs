@@ -49,7 +49,7 @@ public class WheelTrike : MonoBehaviour
 	
 	private int oldWheelie= 0;
 	
-	public void  Update (){
+	public void  FixedUpdate (){
 		
 		
 			if (!GameManager.pausing)

@@ -17,7 +17,6 @@ public class audioAdjuster : MonoBehaviour
 					AudioListener.volume = 0;
 				else
 					AudioListener.volume= 1;
-			yield return null;
 		}
 	}
 	

@@ -210,6 +210,12 @@ public class LevelTests : GameTest
 		Assert.InRange(Car.eulerAngles.y, 10f, 120f);
 		Run("release right", "release up", "hold brake", "wait 1.5");
 		Assert.True(Car.rigidbody.velocity.magnitude < 1f);
+
+		Run("release brake", "wait 1");
+		Car.rigidbody.velocity = new Vector3(4, 0, 0);
+		Car.eulerAngles = Vector3.zero;
+		Run("frames 10");
+		Assert.InRange(Car.rigidbody.velocity.x, 0f, 0.76f);    // a sideways slide is held by the wheels' side friction and damping
 	}
 
 	[Fact]
@@ -255,10 +261,13 @@ public class LevelTests : GameTest
 			ResetStatics();
 			Boot();
 			GameManager.car_choice = choice;
+			GameManager.opt_motionblur = GameManager.opt_motionblurscale = true;
 			Run("load _Level1", "wait 3.2", "hold up", "wait 2");
 			Assert.Equal(choice == 5, Car.GetComponent<CarTrike>() != null);
 			Assert.True(Car.position.z > 8f);
 			Assert.True(GameManager.speedoRPM > 8f);
+			Assert.InRange(Car.position.z - Follow.transform.position.z, 2f, 8f);    // the camera follows, its view widened by the speed
+			Assert.True(Camera.main.fieldOfView > 72f);
 			Run("hold right", "wait 1");
 			Assert.InRange(Car.eulerAngles.y, 5f, 120f);
 		}
@@ -377,6 +386,9 @@ public class LevelTests : GameTest
 		Run("release nitro", "wait 1");
 		Assert.Equal(1f, GameManager.nitro);
 		Assert.InRange(GameManager.nitroTime, 41f, 43f);
+		Run("hold nitro", "wait 5");
+		Assert.Equal(0f, GameManager.nitroTime);
+		Assert.Equal(1f, GameManager.nitro);    // an empty meter gives no boost, however long the button is held
 
 		for (int i = 0; i < 4; i++) Run("press [", "frames 2");
 		Assert.Equal(-6.81f, Physics.gravity.y, 3);
@@ -436,8 +448,10 @@ public class LevelTests : GameTest
 		Run("press 4", "wait 1");
 		Assert.Equal(4, Follow.cam);
 		Assert.True(Vector3.Distance(Follow.transform.position, Find("car/camLOCK").transform.position) < 1f);
-		Run("press joystick button 4", "frames 1");
-		Assert.NotEqual(4, Follow.cam);
+		Run("press joystick button 4", "frames 2");
+		Assert.Equal(1, Follow.cam);
+		Run("press joystick button 4", "frames 2");
+		Assert.Equal(2, Follow.cam);
 		Run("press 1", "frames 2");
 		Assert.Equal(1, Follow.cam);
 	}

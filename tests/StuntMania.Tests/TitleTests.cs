@@ -30,6 +30,10 @@ public class TitleTests : GameTest
 		Boot();
 		Assert.True(Music().isPlaying);
 		Assert.False(GameManager.opt_lowspec);
+		Run("press ToggleSound", "frames 3");
+		Assert.Equal(0f, AudioListener.volume);
+		Run("press ToggleSound", "frames 2");    // each press toggles, whichever frame it comes in
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	[Fact]

@@ -525,7 +525,7 @@ public class CarTrike : MonoBehaviour
 	{
 		if (!GameManager.pausing)
 		{
-			if (GameManager.gameMode == "1to21")
+			if (GameManager.gameMode == "1to21" && GameManager.nextBubble < 22)
 			{
 				arrow.transform.LookAt(arrowTarget);
 			}

@@ -413,7 +413,7 @@ public class Car : MonoBehaviour
 			myR.velocity = new Vector3(0, 0, 0);
 			return;
 		}
-		if (GameManager.gameMode == "1to21")
+		if (GameManager.gameMode == "1to21" && GameManager.nextBubble < 22)
 		{
 			arrow.transform.LookAt(arrowTarget);
 		}

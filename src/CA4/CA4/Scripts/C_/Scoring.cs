@@ -170,6 +170,7 @@ public class SmoothFollow : MonoBehaviour
     public MotionBlur myMotionBlur;
     public Car carLogic;
     private bool amReady = false;
+    private int cycledFrame = -1;   // the frame whose button press has already cycled the camera
 
     private Transform myT;
     public void Awake() { myT = transform; }
@@ -218,8 +219,9 @@ public class SmoothFollow : MonoBehaviour
     {
         if (amReady == true)
         {
-            if (Input.GetKeyDown("joystick button 4"))
+            if (Input.GetKeyDown("joystick button 4") && cycledFrame != Time.frameCount)
             {
+                cycledFrame = Time.frameCount;
                 cam++;
                 if (cam > 4) cam = 1;
                 cam_change = true;
@@ -290,8 +292,9 @@ public class SmoothFollow : MonoBehaviour
     {
         if (amReady == true)
         {
-            if (Input.GetKeyDown("joystick button 4"))
+            if (Input.GetKeyDown("joystick button 4") && cycledFrame != Time.frameCount)
             {
+                cycledFrame = Time.frameCount;
                 cam++;
                 if (cam > 4) cam = 1;
                 cam_change = true;
@@ -361,8 +364,8 @@ public class SmoothFollow : MonoBehaviour
             if (GameManager.opt_motionblur && GameManager.opt_motionblurscale)
                 if (cam == 1 || cam == 3 || cam == 4)
                 {
-                    myMotionBlur.blurAmount = Mathf.Clamp(carLogic.myRM * 0.02f, 0.2f, 0.7f);
-                    Camera.main.fieldOfView = 70 + Mathf.Clamp(carLogic.myRM * 0.5f, 0, 40);
+                    myMotionBlur.blurAmount = Mathf.Clamp(GameManager.speedoRPM * 0.02f, 0.2f, 0.7f);
+                    Camera.main.fieldOfView = 70 + Mathf.Clamp(GameManager.speedoRPM * 0.5f, 0, 40);
                 }
 
             if (hDiff > 0) hDiff = Mathf.Lerp(hDiff, 0, Time.deltaTime);
