@@ -118,7 +118,7 @@ public class score_manager : MonoBehaviour
 			GameManager.gameRunning = false;
 			if (GameManager.gameMode == "timed")
 			{
-				float myTime = ((float)System.Convert.ToSingle(((float)(420 - GameManager.gameTime))) / 60);
+				float myTime = (420 - GameManager.gameTime) / 60;
 				GameManager.genScore = (GameManager.rotScore * myTime + GameManager.bonScore * myTime + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250);
 				tm = GameManager.gameTime;
 			}
@@ -133,14 +133,14 @@ public class score_manager : MonoBehaviour
 				{
 					if (GameManager.gameMode == "1to21")
 					{
-						GameManager.genScore = (UnityBuiltins.parseInt((GameManager.bubbleScore * 10 / GameManager.gameTimer)) + (GameManager.rotScore + GameManager.bonScore + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250));
+						GameManager.genScore = ((int)(GameManager.bubbleScore * 10 / GameManager.gameTimer) + (GameManager.rotScore + GameManager.bonScore + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250));
 						tm = GameManager.gameTimer;
 					}
 					else
 					{
 						if (GameManager.gameMode == "Trick")
 						{
-							GameManager.genScore = (UnityBuiltins.parseInt((System.Convert.ToInt32(5000000) / GameManager.gameTimer)) + (GameManager.rotScore + GameManager.bonScore + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250));
+							GameManager.genScore = ((int)(5000000 / GameManager.gameTimer) + (GameManager.rotScore + GameManager.bonScore + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250));
 							tm = GameManager.gameTimer;
 						}
 						else
@@ -154,7 +154,7 @@ public class score_manager : MonoBehaviour
 							{
 								if (GameManager.gameMode == "bonus")
 								{
-									GameManager.genScore = (UnityBuiltins.parseInt((GameManager.bonScore * 10 / GameManager.gameTimer)) + (GameManager.rotScore + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250));
+									GameManager.genScore = ((int)(GameManager.bonScore * 10 / GameManager.gameTimer) + (GameManager.rotScore + GameManager.hangTime * 100 + GameManager.hangTimeA * 500 + GameManager.hangTimeI * 2500 + GameManager.superSpin * 250 + GameManager.Wheelie * 250));
 									tm = GameManager.gameTimer;
 								}
 							}
@@ -358,14 +358,14 @@ public class score_manager : MonoBehaviour
 					break;
 				}
 			}
-			string myGame = GameManager.gameMode.ToString().ToUpper();
+			string myGame = GameManager.gameMode.ToUpper();
 			if ((myGame) == "TIMED")
 			{
 				myGame = (myGame) + (" " + GameManager.gameTime);
 			}
 			myStat = ("Car:           " + myCar.PadRight(10, " "[0])) + "\n";
-			myStat = (myStat) + (("Level:         " + myEnv.ToString().PadRight(22, " "[0])) + "\n");
-			myStat = (myStat) + (("Game Type:     " + myGame.ToString().PadRight(10, " "[0])) + "\n");
+			myStat = (myStat) + (("Level:         " + myEnv.PadRight(22, " "[0])) + "\n");
+			myStat = (myStat) + (("Game Type:     " + myGame.PadRight(10, " "[0])) + "\n");
 			myStat = (myStat) + (("Spin Score:    " + GameManager.rotScore.ToString().PadLeft(7, "0"[0])) + "\n");
 			myStat = (myStat) + (("Bonuses Score: " + GameManager.bonScore.ToString().PadLeft(7, "0"[0])) + "\n");
 			myStat = (myStat) + (("Misc Score:    " + (GameManager.genScore - GameManager.bonScore - GameManager.rotScore).ToString().PadLeft(7, "0"[0])) + "\n");
@@ -733,7 +733,7 @@ public class score_manager : MonoBehaviour
 		if (fader > 0f)
 		{
 			GUI.matrix = matOrg;
-			GUI.color = new Color(UnityBuiltins.parseFloat(GUI.color.r), UnityBuiltins.parseFloat(GUI.color.g), UnityBuiltins.parseFloat(GUI.color.b), UnityBuiltins.parseFloat(fader));
+			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, fader);
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, "black");
 		}
 	}
@@ -868,7 +868,7 @@ public class score_manager : MonoBehaviour
 		WWW www;
 		www = new WWW(url, form);
 		yield return www;
-		if (www.data.ToString() != "ok")
+		if (www.data != "ok")
 		{
 			scorePostError = true;
 		}
@@ -927,7 +927,7 @@ public class score_manager : MonoBehaviour
 		www = null;
 		www = new WWW("http://games.quamelin.example/stuntmania/get_rank_25.asp?gm=" + GameManager.filterGS + "&userid=" + WWW.EscapeURL(PlayerPrefs.GetString("userid")));
 		yield return www;
-		if (www.error != null || www.data.ToString().IndexOf("ERROR") > -1)
+		if (www.error != null || www.data.IndexOf("ERROR") > -1)
 		{
 			myRank = "Unable to connect to the scores server";
 		}

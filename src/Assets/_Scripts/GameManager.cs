@@ -223,20 +223,18 @@ public class GameManager : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameManager _GameManager = this;
 		this.audioclip.audio.volume = GameManager.opt_volume;
-		_GameManager.setSound();
-		_GameManager.music_track_change();
+		this.setSound();
+		this.music_track_change();
 		Application.LoadLevel("_Title");
 	}
 
 	public virtual void OnGUI()
 	{
-		GameManager _GameManager = this;
 		GUI.skin = this.mySkin;
 		if (Application.isEditor)
 		{
-			GUI.Label(new Rect((float)(Screen.width - 60), (float)(Screen.height - 48), (float)60, (float)24), Screen.width+"x"+Screen.height);
+			GUI.Label(new Rect(Screen.width - 60, Screen.height - 48, 60, 24), Screen.width+"x"+Screen.height);
 		}
 		Matrix4x4 _matrix = GUI.matrix;
 		int width = 800;
@@ -245,7 +243,7 @@ public class GameManager : MonoBehaviour
 		float scale_h = 1f;
 		if (GameManager.opt_gameoptions)
 		{
-			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, "opt_background");
+			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, "opt_background");
 			width = 800;
 			height = 600;
 			scale_w = 1f;
@@ -263,30 +261,30 @@ public class GameManager : MonoBehaviour
 					scale_h = (float)480 / (float)600;
 				}
 				Vector3 position = new Vector3(0f, 0f, 0f);
-				Quaternion rotation = Quaternion.Euler((float)0, (float)0, (float)0);
+				Quaternion rotation = Quaternion.Euler(0, 0, 0);
 				Vector3 scale = new Vector3(scale_w, scale_h, 1f);
 				Matrix4x4 matrix = Matrix4x4.TRS(position, rotation, scale);
 				GUI.matrix = matrix;
 			}
 			if (Screen.width > 799 && Screen.height > 599)
 			{
-				GUI.BeginGroup(new Rect((float)(Screen.width / 2 - 400), (float)(Screen.height / 2 - 300), (float)800, (float)600));
+				GUI.BeginGroup(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 300, 800, 600));
 			}
-			GUILayout.BeginVertical(GUILayout.Width((float)800), GUILayout.Height((float)600));
-			GUILayout.Space((float)5);
+			GUILayout.BeginVertical(GUILayout.Width(800), GUILayout.Height(600));
+			GUILayout.Space(5);
 			GUILayout.BeginHorizontal();
-			GUILayout.Space((float)5);
-			GUILayout.BeginVertical("SM_BOX", GUILayout.Width((float)790), GUILayout.Height((float)590));
+			GUILayout.Space(5);
+			GUILayout.BeginVertical("SM_BOX", GUILayout.Width(790), GUILayout.Height(590));
 			GUILayout.Label("StuntMANIA Game Options", "labeloptions");
 			GUILayout.BeginHorizontal();
-			GUILayout.BeginVertical(GUILayout.Width((float)250));
+			GUILayout.BeginVertical(GUILayout.Width(250));
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Steering Controls", "labeloptions");
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Steering Sensitivity", "labelC");
 			GUILayout.BeginHorizontal();
 			GUILayout.Label("Low");
-			GameManager.opt_sensitivity = GUILayout.HorizontalSlider(GameManager.opt_sensitivity, 0.2f, 6f, GUILayout.Width((float)100));
+			GameManager.opt_sensitivity = GUILayout.HorizontalSlider(GameManager.opt_sensitivity, 0.2f, 6f, GUILayout.Width(100));
 			GUILayout.Label("High", "labelR");
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
@@ -294,7 +292,7 @@ public class GameManager : MonoBehaviour
 			GUILayout.Label("Steering Return", "labelC");
 			GUILayout.BeginHorizontal();
 			GUILayout.Label("Slow");
-			GameManager.opt_gravity = GUILayout.HorizontalSlider(GameManager.opt_gravity, 0.1f, 8.0f, GUILayout.Width((float)100));
+			GameManager.opt_gravity = GUILayout.HorizontalSlider(GameManager.opt_gravity, 0.1f, 8.0f, GUILayout.Width(100));
 			GUILayout.Label("Fast", "labelR");
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
@@ -304,7 +302,7 @@ public class GameManager : MonoBehaviour
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Sound Settings", "labelC");
 			GUILayout.BeginHorizontal();
-			if (GUILayout.Button(" ", "Left_Arrow", GUILayout.Width((float)12), GUILayout.Height((float)20)))
+			if (GUILayout.Button(" ", "Left_Arrow", GUILayout.Width(12), GUILayout.Height(20)))
 			{
 				GameManager.opt_sound = GameManager.opt_sound - 1;
 				if (GameManager.opt_sound < 0)
@@ -312,7 +310,7 @@ public class GameManager : MonoBehaviour
 					GameManager.opt_sound = 3;
 				}
 				PlayerPrefs.SetInt("opt_sound", GameManager.opt_sound);
-				_GameManager.setSound();
+				this.setSound();
 			}
 			switch (GameManager.opt_sound)
 			{
@@ -337,7 +335,7 @@ public class GameManager : MonoBehaviour
 					break;
 				}
 			}
-			if (GUILayout.Button(" ", "Right_Arrow", GUILayout.Width((float)12), GUILayout.Height((float)20)))
+			if (GUILayout.Button(" ", "Right_Arrow", GUILayout.Width(12), GUILayout.Height(20)))
 			{
 				GameManager.opt_sound = GameManager.opt_sound + 1;
 				if (GameManager.opt_sound > 3)
@@ -345,14 +343,14 @@ public class GameManager : MonoBehaviour
 					GameManager.opt_sound = 0;
 				}
 				PlayerPrefs.SetInt("opt_sound", GameManager.opt_sound);
-				_GameManager.setSound();
+				this.setSound();
 			}
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Music Selection", "labelC");
 			GUILayout.BeginHorizontal();
-			if (GUILayout.Button(" ", "Left_Arrow", GUILayout.Width((float)12), GUILayout.Height((float)20)))
+			if (GUILayout.Button(" ", "Left_Arrow", GUILayout.Width(12), GUILayout.Height(20)))
 			{
 				if (--GameManager.opt_music < 1)
 				{
@@ -384,7 +382,7 @@ public class GameManager : MonoBehaviour
 					break;
 				}
 			}
-			if (GUILayout.Button(" ", "Right_Arrow", GUILayout.Width((float)12), GUILayout.Height((float)20)))
+			if (GUILayout.Button(" ", "Right_Arrow", GUILayout.Width(12), GUILayout.Height(20)))
 			{
 				if (++GameManager.opt_music > 4)
 				{
@@ -399,49 +397,49 @@ public class GameManager : MonoBehaviour
 			GUILayout.Label("Music Volume", "labelC");
 			GUILayout.BeginHorizontal();
 			GUILayout.Label("Low");
-			GameManager.opt_volume = GUILayout.HorizontalSlider(GameManager.opt_volume, 0f, 1f, GUILayout.Width((float)100));
+			GameManager.opt_volume = GUILayout.HorizontalSlider(GameManager.opt_volume, 0f, 1f, GUILayout.Width(100));
 			this.audioclip.audio.volume = GameManager.opt_volume;
 			GUILayout.Label("High", "labelR");
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
-			GUILayout.BeginVertical("SM_BOX_SMALL", GUILayout.Height((float)30));
-			GameManager.opt_bumpsound = GUILayout.Toggle(GameManager.opt_bumpsound, "Turn Off Car Bump Sound", "SM_TOGGLE", GUILayout.Width((float)170));
-			GameManager.opt_breaksound = GUILayout.Toggle(GameManager.opt_breaksound, "Turn Off Car Break Sound", "SM_TOGGLE", GUILayout.Width((float)170));
-			GameManager.opt_enginesound = GUILayout.Toggle(GameManager.opt_enginesound, "Turn Off Car Engine Sound", "SM_TOGGLE", GUILayout.Width((float)170));
+			GUILayout.BeginVertical("SM_BOX_SMALL", GUILayout.Height(30));
+			GameManager.opt_bumpsound = GUILayout.Toggle(GameManager.opt_bumpsound, "Turn Off Car Bump Sound", "SM_TOGGLE", GUILayout.Width(170));
+			GameManager.opt_breaksound = GUILayout.Toggle(GameManager.opt_breaksound, "Turn Off Car Break Sound", "SM_TOGGLE", GUILayout.Width(170));
+			GameManager.opt_enginesound = GUILayout.Toggle(GameManager.opt_enginesound, "Turn Off Car Engine Sound", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
-			GUILayout.BeginVertical(GUILayout.Width((float)250));
+			GUILayout.BeginVertical(GUILayout.Width(250));
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Game Display Options", "labeloptions");
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Interface Options", "labelC");
 			GUILayout.BeginHorizontal();
 			GUILayout.Label("Mirror");
-			GameManager.opt_mirror = GUILayout.Toolbar(GameManager.opt_mirror, revmirror_pos, GUILayout.Width((float)190));
+			GameManager.opt_mirror = GUILayout.Toolbar(GameManager.opt_mirror, revmirror_pos, GUILayout.Width(190));
 			GUILayout.EndHorizontal();
-			GameManager.opt_speedo = GUILayout.Toggle(GameManager.opt_speedo, "Speedo", "SM_TOGGLE", GUILayout.Width((float)170));
-			GameManager.opt_fps = GUILayout.Toggle(GameManager.opt_fps, "FPS Counter", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_speedo = GUILayout.Toggle(GameManager.opt_speedo, "Speedo", "SM_TOGGLE", GUILayout.Width(170));
+			GameManager.opt_fps = GUILayout.Toggle(GameManager.opt_fps, "FPS Counter", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Car Visuals", "labelC");
-			GameManager.opt_carfx = GUILayout.Toggle(GameManager.opt_carfx, "Car Visual FX", "SM_TOGGLE", GUILayout.Width((float)170));
-			GameManager.opt_carfxexhaust = GUILayout.Toggle(GameManager.opt_carfxexhaust, "Car Exhaust Lights (CPU expensive)", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_carfx = GUILayout.Toggle(GameManager.opt_carfx, "Car Visual FX", "SM_TOGGLE", GUILayout.Width(170));
+			GameManager.opt_carfxexhaust = GUILayout.Toggle(GameManager.opt_carfxexhaust, "Car Exhaust Lights (CPU expensive)", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("General Stuff", "labelC");
-			GameManager.opt_gamebonus = GUILayout.Toggle(GameManager.opt_gamebonus, "Include Bonuses", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_gamebonus = GUILayout.Toggle(GameManager.opt_gamebonus, "Include Bonuses", "SM_TOGGLE", GUILayout.Width(170));
 			if (GameManager.opt_gamebonus)
 			{
-				GameManager.opt_bonuslights = GUILayout.Toggle(GameManager.opt_bonuslights, "Bonus Lights (Slower Performance)", "SM_TOGGLE", GUILayout.Width((float)170));
+				GameManager.opt_bonuslights = GUILayout.Toggle(GameManager.opt_bonuslights, "Bonus Lights (Slower Performance)", "SM_TOGGLE", GUILayout.Width(170));
 			}
-			GameManager.opt_gamepowerups = GUILayout.Toggle(GameManager.opt_gamepowerups, "Include Powerups", "SM_TOGGLE", GUILayout.Width((float)170));
-			GameManager.opt_gameadd = GUILayout.Toggle(GameManager.opt_gameadd, "Include Driving Obstacles", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_gamepowerups = GUILayout.Toggle(GameManager.opt_gamepowerups, "Include Powerups", "SM_TOGGLE", GUILayout.Width(170));
+			GameManager.opt_gameadd = GUILayout.Toggle(GameManager.opt_gameadd, "Include Driving Obstacles", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Default Camera View", "labelC");
 			GUILayout.BeginHorizontal();
-			if (GUILayout.Button(" ", "Left_Arrow", GUILayout.Width((float)12), GUILayout.Height((float)20)))
+			if (GUILayout.Button(" ", "Left_Arrow", GUILayout.Width(12), GUILayout.Height(20)))
 			{
 				GameManager.opt_def_camera = GameManager.opt_def_camera - 1;
 				if (GameManager.opt_def_camera < 1)
@@ -449,7 +447,7 @@ public class GameManager : MonoBehaviour
 					GameManager.opt_def_camera = 4;
 				}
 				PlayerPrefs.SetInt("opt_def_camera", GameManager.opt_def_camera);
-				_GameManager.setSound();
+				this.setSound();
 			}
 			switch (GameManager.opt_def_camera)
 			{
@@ -481,7 +479,7 @@ public class GameManager : MonoBehaviour
 					break;
 				}
 			}
-			if (GUILayout.Button(" ", "Right_Arrow", GUILayout.Width((float)12), GUILayout.Height((float)20)))
+			if (GUILayout.Button(" ", "Right_Arrow", GUILayout.Width(12), GUILayout.Height(20)))
 			{
 				GameManager.opt_def_camera = GameManager.opt_def_camera + 1;
 				if (GameManager.opt_def_camera > 4)
@@ -489,69 +487,69 @@ public class GameManager : MonoBehaviour
 					GameManager.opt_def_camera = 1;
 				}
 				PlayerPrefs.SetInt("opt_def_camera", GameManager.opt_def_camera);
-				_GameManager.setSound();
+				this.setSound();
 			}
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Turning Camera Rotation Dampening off will give you a snappier camera but may jitter on older computers.", "labelC");
 			GUILayout.BeginHorizontal();
-			GameManager.opt_camerarotdampening = GUILayout.Toggle(GameManager.opt_camerarotdampening, "Use Camera Rotation Dampening", "SM_TOGGLE", GUILayout.Width((float)190));
+			GameManager.opt_camerarotdampening = GUILayout.Toggle(GameManager.opt_camerarotdampening, "Use Camera Rotation Dampening", "SM_TOGGLE", GUILayout.Width(190));
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
-			GUILayout.BeginVertical(GUILayout.Width((float)265));
+			GUILayout.BeginVertical(GUILayout.Width(265));
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Game Visual Quality", "labeloptions");
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Real shadows will reduce performance", "labelC");
-			GameManager.opt_realshadows = GUILayout.Toggle(GameManager.opt_realshadows, "Use Real Shadows", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_realshadows = GUILayout.Toggle(GameManager.opt_realshadows, "Use Real Shadows", "SM_TOGGLE", GUILayout.Width(170));
 			if (GameManager.opt_realshadows)
 			{
-				GameManager.opt_environmentshadows = GUILayout.Toggle(GameManager.opt_environmentshadows, "Environment Casts Shadows", "SM_TOGGLE", GUILayout.Width((float)170));
+				GameManager.opt_environmentshadows = GUILayout.Toggle(GameManager.opt_environmentshadows, "Environment Casts Shadows", "SM_TOGGLE", GUILayout.Width(170));
 			}
 			else
 			{
-				GUILayout.Label("No Environment Shadows", GUILayout.MaxHeight((float)15));
+				GUILayout.Label("No Environment Shadows", GUILayout.MaxHeight(15));
 			}
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
-			GameManager.opt_motionblur = GUILayout.Toggle(GameManager.opt_motionblur, "Camera Motionblur (CPU Expensive)", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_motionblur = GUILayout.Toggle(GameManager.opt_motionblur, "Camera Motionblur (CPU Expensive)", "SM_TOGGLE", GUILayout.Width(170));
 			if (GameManager.opt_motionblur)
 			{
-				GameManager.opt_motionblurscale = GUILayout.Toggle(GameManager.opt_motionblurscale, "Scaling Motionblur (CPU Expensive)", "SM_TOGGLE", GUILayout.Width((float)170));
+				GameManager.opt_motionblurscale = GUILayout.Toggle(GameManager.opt_motionblurscale, "Scaling Motionblur (CPU Expensive)", "SM_TOGGLE", GUILayout.Width(170));
 			}
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
-			GameManager.opt_bloom = GUILayout.Toggle(GameManager.opt_bloom, "Camera Glow (CPU Expensive)", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_bloom = GUILayout.Toggle(GameManager.opt_bloom, "Camera Glow (CPU Expensive)", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
-			GameManager.opt_nighttimeoptimum = GUILayout.Toggle(GameManager.opt_nighttimeoptimum, "Optimum Night Time Visuals", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_nighttimeoptimum = GUILayout.Toggle(GameManager.opt_nighttimeoptimum, "Optimum Night Time Visuals", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
-			GameManager.opt_forcelights = GUILayout.Toggle(GameManager.opt_forcelights, "Low Quality Lights (Better Performance)", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_forcelights = GUILayout.Toggle(GameManager.opt_forcelights, "Low Quality Lights (Better Performance)", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
-			GameManager.opt_lowspec = GUILayout.Toggle(GameManager.opt_lowspec, "Force Support For Old Hardware (eMac/P4)", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.opt_lowspec = GUILayout.Toggle(GameManager.opt_lowspec, "Force Support For Old Hardware (eMac/P4)", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("SM_BOX_SMALL");
 			GUILayout.Label("Help System", "labeloptions");
-			GUILayout.BeginVertical("SM_BOX_SMALL", GUILayout.Height((float)30));
+			GUILayout.BeginVertical("SM_BOX_SMALL", GUILayout.Height(30));
 			GUILayout.BeginHorizontal();
-			GameManager.showMessages = GUILayout.Toggle(GameManager.showMessages, "Show In-Game help windows", "SM_TOGGLE", GUILayout.Width((float)170));
+			GameManager.showMessages = GUILayout.Toggle(GameManager.showMessages, "Show In-Game help windows", "SM_TOGGLE", GUILayout.Width(170));
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
 			GUILayout.EndVertical();
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
-			GUILayout.Space((float)5);
+			GUILayout.Space(5);
 			GUILayout.EndHorizontal();
-			GUILayout.Space((float)5);
+			GUILayout.Space(5);
 			GUILayout.EndVertical();
-			if (GUI.Button(new Rect((float)640, (float)550, (float)140, (float)38), "SAVE & CLOSE", "SM_BUTTON"))
+			if (GUI.Button(new Rect(640, 550, 140, 38), "SAVE & CLOSE", "SM_BUTTON"))
 			{
 				PlayerPrefs.SetFloat("opt_sensitivity", GameManager.opt_sensitivity);
 				PlayerPrefs.SetFloat("opt_gravity", GameManager.opt_gravity);
@@ -582,12 +580,11 @@ public class GameManager : MonoBehaviour
 				PlayerPrefs.SetInt("showMessages", (GameManager.showMessages ? 1 : 0));
 				GameObject[] objects = GameObject.FindGameObjectsWithTag("car_menu");
 				int item = 0;
-				GameObject[] array = objects;
-				for (int num = array.Length; item < num; item++)
+				for (int num = objects.Length; item < num; item++)
 				{
-					array[item].BroadcastMessage("swap");
+					objects[item].BroadcastMessage("swap");
 				}
-				this.StartCoroutine(_GameManager.doFader("OUT"));
+				this.StartCoroutine(this.doFader("OUT"));
 			}
 			if (Screen.width > 799 && Screen.height > 599)
 			{
@@ -597,20 +594,17 @@ public class GameManager : MonoBehaviour
 		if (GameManager.fader > 0f)
 		{
 			GUI.matrix = _matrix;
-			float m = GameManager.fader;
-			Color os_color = GUI.color;
-			Color os_colorR = os_color;
-			os_colorR.a = m;
-			Color color = GUI.color = os_colorR;
-			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, "black");
+			Color fadeColor = GUI.color;
+			fadeColor.a = GameManager.fader;
+			GUI.color = fadeColor;
+			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, "black");
 		}
 		
 	}
 
 	public virtual IEnumerator doFader(string dir)
 	{
-		string d = dir;
-		if (d == "IN")
+		if (dir == "IN")
 		{
 			GameManager.fader = 1f;
 			while (GameManager.fader > 0f)
@@ -621,7 +615,7 @@ public class GameManager : MonoBehaviour
 		}
 		else
 		{
-			if (d == "OUT")
+			if (dir == "OUT")
 			{
 				GameManager.fader = 0f;
 				while (GameManager.fader < 1f)
@@ -646,7 +640,7 @@ public class GameManager : MonoBehaviour
 
 	public virtual void music_volume(object v)
 	{
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", v, (object)GameManager.opt_volume)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", v, GameManager.opt_volume)))
 		{
 			this.audioclip.audio.volume = RuntimeServices.UnboxSingle(v);
 		}
@@ -666,8 +660,7 @@ public class GameManager : MonoBehaviour
 
 	public virtual void music_start()
 	{
-		GameManager _GameManager = this;
-		if (_GameManager.can_music() && !this.audioclip.audio.isPlaying)
+		if (this.can_music() && !this.audioclip.audio.isPlaying)
 		{
 			this.audioclip.audio.Play();
 		}
@@ -675,9 +668,7 @@ public class GameManager : MonoBehaviour
 
 	public virtual void music_track_change()
 	{
-		GameManager _GameManager = this;
-		int o = GameManager.opt_music;
-		switch (o)
+		switch (GameManager.opt_music)
 		{
 			case 1:
 			{
@@ -700,7 +691,7 @@ public class GameManager : MonoBehaviour
 				break;
 			}
 		}
-		_GameManager.music_start();
+		this.music_start();
 	}
 
 	public virtual void OnApplicationQuit()
