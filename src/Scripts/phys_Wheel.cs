@@ -68,7 +68,7 @@ public class Wheel : MonoBehaviour
             if (GameManager.can_start)
             {
                 Vector3 down = myT.TransformDirection(Vector3.down);
-                Vector3 up = myT.position;
+                Vector3 wheelPos = myT.position;
                 Debug.DrawRay(myT.position, down * (suspensionRange + wheelRadius), Color.green);
 
 
@@ -126,11 +126,11 @@ public class Wheel : MonoBehaviour
                     if (driven)
                         car.AddForceOnMotor(deltaForwardSlip * usedForwardFriction * Time.deltaTime);
 
-                    graphic.position = up + down * (hit.distance - wheelRadius);
+                    graphic.position = wheelPos + down * (hit.distance - wheelRadius);
                 }
                 else
                 {
-                    graphic.position = up + down * suspensionRange;
+                    graphic.position = wheelPos + down * suspensionRange;
                     wheeloff = true;
                 }
                 

@@ -252,10 +252,10 @@ public class CarTrike : MonoBehaviour
 			arrowTarget = GameObject.Find(GameManager.nextBubble.ToString()).transform;
 		}
 		camMAIN = GameObject.Find("camera_Main");
-		RuntimeServices.SetProperty(camMAIN.GetComponent(typeof(SmoothFollow)), "target", gameObject.transform);
-		RuntimeServices.SetProperty(camMAIN.GetComponent(typeof(SmoothFollow)), "targetCam", camTARGET);
-		RuntimeServices.SetProperty(camMAIN.GetComponent(typeof(SmoothFollow)), "targetLock", camLOCK);
-		RuntimeServices.SetProperty(camMAIN.GetComponent(typeof(SmoothFollow)), "targetPOV", camPOV);
+		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).target = gameObject.transform;
+		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).targetCam = camTARGET;
+		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).targetLock = camLOCK;
+		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).targetPOV = camPOV;
 		cansuperspin = true;
 		if (GameManager.opt_mirror != 0)
 		{
@@ -283,11 +283,11 @@ public class CarTrike : MonoBehaviour
 			GUI.skin = mySkin;
 			if (GameManager.gameMode == "timed" || GameManager.gameMode == "crazy")
 			{
-				GUI.Box(new Rect((float)(Screen.width / 2 - 128), (float)(Screen.height - 128), 256f, 128f), string.Empty, (GUIStyle)"slowmo");
+				GUI.Box(new Rect(Screen.width / 2 - 128, Screen.height - 128, 256f, 128f), string.Empty, "slowmo");
 			}
 			else
 			{
-				GUI.Box(new Rect((float)(Screen.width / 2 - 128), (float)(Screen.height - 228), 256f, 128f), string.Empty, (GUIStyle)"slowmo");
+				GUI.Box(new Rect(Screen.width / 2 - 128, Screen.height - 228, 256f, 128f), string.Empty, "slowmo");
 			}
 		}
 		if (!(Input.GetKey("left shift") || Input.GetKey("right shift")) || !(offGround & GameManager.can_start))
@@ -297,11 +297,11 @@ public class CarTrike : MonoBehaviour
 		GUI.skin = mySkin;
 		if (GameManager.gameMode == "timed" || GameManager.gameMode == "crazy")
 		{
-			GUI.Box(new Rect((float)(Screen.width / 2 - 128), (float)(Screen.height - 128), 256f, 128f), string.Empty, (GUIStyle)"flip");
+			GUI.Box(new Rect(Screen.width / 2 - 128, Screen.height - 128, 256f, 128f), string.Empty, "flip");
 		}
 		else
 		{
-			GUI.Box(new Rect((float)(Screen.width / 2 - 128), (float)(Screen.height - 228), 256f, 128f), string.Empty, (GUIStyle)"flip");
+			GUI.Box(new Rect(Screen.width / 2 - 128, Screen.height - 228, 256f, 128f), string.Empty, "flip");
 		}
 	}
 
@@ -448,13 +448,13 @@ public class CarTrike : MonoBehaviour
 					if (!scriptWheelFL.wheeloff || !scriptWheelFR.wheeloff || !scriptWheelM.wheeloff)
 					{
 						rigidbody.velocity = Vector3.Lerp(rigidbody.velocity, new Vector3(0f, 0f, 0f), Time.deltaTime * 5f);
-						float num = Vector3.Distance(rigidbody.velocity, new Vector3(0f, 0f, 0f));
-						audio_brakes.audio.volume = num;
-						if (!audio_brakes.audio.isPlaying && num > 1f && GameManager.instance.can_sfx() && !GameManager.opt_breaksound)
+						float vol = Vector3.Distance(rigidbody.velocity, new Vector3(0f, 0f, 0f));
+						audio_brakes.audio.volume = vol;
+						if (!audio_brakes.audio.isPlaying && vol > 1f && GameManager.instance.can_sfx() && !GameManager.opt_breaksound)
 						{
 							audio_brakes.audio.Play();
 						}
-						if (num < 1f)
+						if (vol < 1f)
 						{
 							audio_brakes.audio.Stop();
 							audio_brakes.audio.volume = 0f;

@@ -154,7 +154,7 @@ public class Car : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(components);
 		while (enumerator.MoveNext())
 		{
-			Collider childCollider = (Collider)RuntimeServices.Coerce(enumerator.Current, typeof(Collider));
+			Collider childCollider = (Collider)enumerator.Current;
 			if (childCollider)
 			{
 				Physics.IgnoreCollision(camCollider, childCollider);
@@ -198,7 +198,7 @@ public class Car : MonoBehaviour
 	{
 		if (GameManager.instance.can_sfx())
 		{
-			audio_hangtime.audio.clip = (AudioClip)RuntimeServices.Coerce(clip, typeof(AudioClip));
+			audio_hangtime.audio.clip = (AudioClip)clip;
 			GameManager.instance.music_volume(0.22f);
 			audio_hangtime.audio.Play();
 			while (audio_hangtime.audio.isPlaying)
@@ -339,13 +339,12 @@ public class Car : MonoBehaviour
 			}
 			if (GameManager.car_choice == 1)
 			{
-				float m = motorTorque * 0.5f * -1;
+				float exhaustSpeed = motorTorque * 0.5f * -1;
 				Vector3 v = exhaust_r.localVelocity;
-				v.z = m;
+				v.z = exhaustSpeed;
 				exhaust_r.localVelocity = v;
-				float pf = m;
 				Vector3 v2 = exhaust_l.localVelocity;
-				v2.z = pf;
+				v2.z = exhaustSpeed;
 				exhaust_l.localVelocity = v2;
 			}
 		}
@@ -572,10 +571,10 @@ public class Car : MonoBehaviour
 		}
 		if (frontWheelSteering)
 		{
-			float dvms = steeringAngle * 0.011111f;
+			float steeringFactor = steeringAngle * 0.011111f;
 			wheelFL.localRotation =
 				wheelFR.localRotation =
-					Quaternion.LookRotation(new Vector3(steeringInput * dvms, 0, 1 + (1 * -1) * Mathf.Abs(steeringInput * dvms)));
+					Quaternion.LookRotation(new Vector3(steeringInput * steeringFactor, 0, 1 + (1 * -1) * Mathf.Abs(steeringInput * steeringFactor)));
 		}
 		motorTorque = Mathf.Clamp(Mathf.Lerp(maxTorque * 0.033333f, minTorque * 0.033333f, motorSpeed / maxMotorSpeed) * Mathf.Abs(motorInput), 1, 1000);
 		motorAccel = Mathf.Lerp(maxAcceleration, 0, motorSpeed / maxMotorSpeed);
@@ -607,7 +606,7 @@ public class Car : MonoBehaviour
 
 	public IEnumerator showTrickmaster()
 	{
-		if ((bool)trickmaster && (!trickmaster.guiTexture.enabled))
+		if (trickmaster && (!trickmaster.guiTexture.enabled))
 		{
 			trickmaster.guiTexture.enabled = true;
 			yield return new WaitForSeconds(1);
@@ -646,8 +645,8 @@ public class Car : MonoBehaviour
 	{
 		if (GameManager.last_trig != collision.collider.name)
 		{
-			GameManager.last_trig = (string)RuntimeServices.Coerce(collision.collider.name, typeof(string));
-			if (((int)collision.collider.name.IndexOf("sphere_bubble")) > (-1))
+			GameManager.last_trig = collision.collider.name;
+			if (collision.collider.name.IndexOf("sphere_bubble") > -1)
 			{
 				if (collision.collider.transform.root.gameObject.name != GameManager.nextBubble.ToString())
 				{
@@ -666,14 +665,14 @@ public class Car : MonoBehaviour
 						audioBonus.audio.Play();
 				}
 			}
-			if (((int)collision.collider.name.IndexOf("Lant")) > (-1))
+			if (collision.collider.name.IndexOf("Lant") > -1)
 			{
 				Instantiate(yellow_particles, myT.position, myT.rotation);
 				GameManager.bonScore += 5000;
 				GameManager.bon5000 += 1;
 				UnityEngine.Object.Destroy(collision.collider.gameObject);
 			}
-			if (((int)collision.collider.name.IndexOf("hardarea")) > (-1))
+			if (collision.collider.name.IndexOf("hardarea") > -1)
 			{
 				Instantiate(green_particles, myT.position, myT.rotation);
 				GameManager.bonScore += 20000;
@@ -681,7 +680,7 @@ public class Car : MonoBehaviour
 				GameManager.hardtoreach = true;
 				UnityEngine.Object.Destroy(collision.collider.gameObject);
 			}
-			if (((((int)collision.collider.name.IndexOf("myTeleport")) > (-1)) && GameManager.teleportEnabled) && (nextTeleport < Time.fixedTime))
+			if (((collision.collider.name.IndexOf("myTeleport") > -1) && GameManager.teleportEnabled) && (nextTeleport < Time.fixedTime))
 			{
 				string[] split = collision.collider.name.Split("_"[0]);
 				int tele_id = UnityBuiltins.parseInt(split[1]);
@@ -696,9 +695,9 @@ public class Car : MonoBehaviour
 					StartCoroutine(playHangtime(teleportAudio));
 				yield break;
 			}
-			if (((int)collision.collider.name.IndexOf("bonus")) > (-1))
+			if (collision.collider.name.IndexOf("bonus") > -1)
 			{
-				if (((int)collision.collider.name.IndexOf("100p")) > (-1))
+				if (collision.collider.name.IndexOf("100p") > -1)
 				{
 					Instantiate(green_particles, myT.position, myT.rotation);
 					GameManager.bonScore += 100;
@@ -707,7 +706,7 @@ public class Car : MonoBehaviour
 				}
 				else
 				{
-					if (((int)collision.collider.name.IndexOf("500p")) > (-1))
+					if (collision.collider.name.IndexOf("500p") > -1)
 					{
 						Instantiate(yellow_particles, myT.position, myT.rotation);
 						GameManager.bonScore += 500;
@@ -716,7 +715,7 @@ public class Car : MonoBehaviour
 					}
 					else
 					{
-						if (((int)collision.collider.name.IndexOf("5000p")) > (-1))
+						if (collision.collider.name.IndexOf("5000p") > -1)
 						{
 							Instantiate(pink_particles, myT.position, myT.rotation);
 							GameManager.bonScore += 5000;
@@ -725,7 +724,7 @@ public class Car : MonoBehaviour
 						}
 						else
 						{
-							if (((int)collision.collider.name.IndexOf("nitro")) > (-1))
+							if (collision.collider.name.IndexOf("nitro") > -1)
 							{
 								Instantiate(blue_particles, myT.position, myT.rotation);
 								GameManager.bonScore += 2500;
@@ -736,7 +735,7 @@ public class Car : MonoBehaviour
 							}
 							else
 							{
-								if (((int)collision.collider.name.IndexOf("teleport")) > (-1))
+								if (collision.collider.name.IndexOf("teleport") > -1)
 								{
 									Instantiate(teleport_particle, myT.position, myT.rotation);
 									GameManager.bonScore += 2500;
@@ -747,7 +746,7 @@ public class Car : MonoBehaviour
 								}
 								else
 								{
-									if (((int)collision.collider.name.IndexOf("mirror")) > (-1))
+									if (collision.collider.name.IndexOf("mirror") > -1)
 									{
 										Instantiate(red_particles, myT.position, myT.rotation);
 										GameManager.bonScore += 2500;
@@ -757,7 +756,7 @@ public class Car : MonoBehaviour
 									}
 									else
 									{
-										if (((int)collision.collider.name.IndexOf("jump")) > (-1))
+										if (collision.collider.name.IndexOf("jump") > -1)
 										{
 											Instantiate(yellow_particles, myT.position, myT.rotation);
 											GameManager.bonScore += 2500;
@@ -767,7 +766,7 @@ public class Car : MonoBehaviour
 										}
 										else
 										{
-											if (((int)collision.collider.name.IndexOf("gravity")) > (-1))
+											if (collision.collider.name.IndexOf("gravity") > -1)
 											{
 												Instantiate(pink_particles, myT.position, myT.rotation);
 												GameManager.bonScore += 2500;
@@ -777,7 +776,7 @@ public class Car : MonoBehaviour
 											}
 											else
 											{
-												if (((int)collision.collider.name.IndexOf("slider")) > (-1))
+												if (collision.collider.name.IndexOf("slider") > -1)
 												{
 													Instantiate(blue_particles, myT.position, myT.rotation);
 													GameManager.bonScore += 2500;
@@ -806,7 +805,7 @@ public class Car : MonoBehaviour
 
 	public void OnCollisionEnter(Collision collision)
 	{
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", (RuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(collision.collider, "transform"), "root"), "name"), "IndexOf", new object[] { "evel" })), (-1))))
+		if (collision.collider.transform.root.name.IndexOf("evel") > -1)
 		{
 			col_onGround = true;
 		}
