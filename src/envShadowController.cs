@@ -18,10 +18,9 @@ public class envShadowController : UnityEngine.MonoBehaviour
 		}
 		if (GameManager.opt_nighttime != 0 && !UnityEngine.SystemInfo.supportsShadows){
 			for (var z = 0; z < renderer.materials.Length; z ++){
-				var x = 0.3f;
-				var w = renderer.materials[z].color;
-				w.b = x;
-				renderer.materials[z].color = w ;
+				var color = renderer.materials[z].color;
+				color.b = 0.3f;
+				renderer.materials[z].color = color ;
 			}
 		}
 	}

@@ -12,7 +12,7 @@ public class powerup_manager : MonoBehaviour {
 	public Texture2D pTeleport;
 	public Texture2D pSlider;
 	public Texture2D[] pGravity;
-	private UnityScript.Lang.Array xPositions = new UnityScript.Lang.Array();
+	private UnityScript.Lang.Array yPositions = new UnityScript.Lang.Array();
 
 	private int pSuperspinMover = -70;
 	private int pMirrorMover = -70;
@@ -39,38 +39,38 @@ public class powerup_manager : MonoBehaviour {
 
 	void Start () {
 		for(int i=1; i<9; i++)
-			xPositions.Add(	((int)((Screen.height - ((65*i)*1f))))	);
+			yPositions.Add(	Screen.height - 65*i	);
 	}
 
 	void Update () {
 		if(GameManager.superjumpEnabled && !pSuperspinDone) {
 			pSuperspinMover = -70;
-			pSuperspinMoveto = (int)xPositions.Shift();
+			pSuperspinMoveto = (int)yPositions.Shift();
 			pSuperspinDone = true;
 		}
 		if(GameManager.mirrorEnabled && !pMirrorDone) {
 			pMirrorMover = -70;
-			pMirrorMoveto = (int)xPositions.Shift();
+			pMirrorMoveto = (int)yPositions.Shift();
 			pMirrorDone = true;
 		}
 		if(GameManager.teleportEnabled && !pTeleportDone) {
 			pTeleportMover = -70;
-			pTeleportMoveto = (int)xPositions.Shift();
+			pTeleportMoveto = (int)yPositions.Shift();
 			pTeleportDone = true;
 		}
 		if(GameManager.gravityEnabled && !pGravityDone) {
 			pGravityMover = -70;
-			pGravityMoveto = (int)xPositions.Shift();
+			pGravityMoveto = (int)yPositions.Shift();
 			pGravityDone = true;
 		}
 		if(GameManager.nitroEnabled && !pNitroDone) {
 			pNitroMover = -70;
-			pNitroMoveto = (int)xPositions.Shift();
+			pNitroMoveto = (int)yPositions.Shift();
 			pNitroDone = true;
 		}
 		if(GameManager.sliderEnabled && !pSliderDone) {
 			pSliderMover = -70;
-			pSliderMoveto = (int)xPositions.Shift();
+			pSliderMoveto = (int)yPositions.Shift();
 			pSliderDone = true;
 		}
 		
@@ -120,16 +120,16 @@ public class powerup_manager : MonoBehaviour {
 	void OnGUI() {
 		GUI.skin = mySkin;
 // super spin
-		if(pSuperspinMover > -70) GUI.DrawTexture(new Rect(-40, (int)pSuperspinMover, 112, 60), pSuperspin);
+		if(pSuperspinMover > -70) GUI.DrawTexture(new Rect(-40, pSuperspinMover, 112, 60), pSuperspin);
 // mirror
-		if(pMirrorMover > -70) GUI.DrawTexture(new Rect(-40, (int)pMirrorMover, 112, 60), pMirror);
+		if(pMirrorMover > -70) GUI.DrawTexture(new Rect(-40, pMirrorMover, 112, 60), pMirror);
 // nitro
-		if(pNitroMover > -70) GUI.DrawTexture(new Rect(-40, (int)pNitroMover, 112, 60), pNitro);
+		if(pNitroMover > -70) GUI.DrawTexture(new Rect(-40, pNitroMover, 112, 60), pNitro);
 // teleport
-		if(pTeleportMover > -70) GUI.DrawTexture(new Rect(-40, (int)pTeleportMover, 112, 60), pTeleport);
+		if(pTeleportMover > -70) GUI.DrawTexture(new Rect(-40, pTeleportMover, 112, 60), pTeleport);
 // gravity
-		if(pGravityMover > -70) GUI.DrawTexture(new Rect(-40, (int)pGravityMover, 112, 60), pGravity[gravity_num]);
+		if(pGravityMover > -70) GUI.DrawTexture(new Rect(-40, pGravityMover, 112, 60), pGravity[gravity_num]);
 // slider
-		if(pSliderMover > -70) GUI.DrawTexture(new Rect(-40, (int)pSliderMover, 112, 60), pSlider);
+		if(pSliderMover > -70) GUI.DrawTexture(new Rect(-40, pSliderMover, 112, 60), pSlider);
 	}
 }

@@ -38,8 +38,7 @@ public class quit : MonoBehaviour {
 		GUI.skin = mySkin;
 		if(fader > 0f) {
 			Color myColor = GUI.color;
-			float x = fader;
-			myColor.a = x;
+			myColor.a = fader;
 			GUI.color = myColor;
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, "black");
 		}

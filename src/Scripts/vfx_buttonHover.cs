@@ -7,7 +7,7 @@ public class buttonHover : MonoBehaviour
 	private Texture norm;
 
 	public void  Start (){
-		norm = (Texture)guiTexture.texture;
+		norm = guiTexture.texture;
 	}
 	
 	public void  OnMouseOver (){
