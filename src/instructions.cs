@@ -20,7 +20,7 @@ public class Instructions : MonoBehaviour
 		}
 		else
 		{
-			yield return UnityRuntimeServices.Invoke(versionG.GetComponent("versionGUI"), "doFader", new object[] { "OUT" }, typeof(MonoBehaviour));
+			yield return ((versionGUI)versionG.GetComponent("versionGUI")).doFader("OUT");
 			Application.LoadLevel("_Instructions");
 		}
 		yield break;

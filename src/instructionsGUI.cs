@@ -72,12 +72,12 @@ public class instructionsGUI : MonoBehaviour {
 				ratioA = 640 / 800F;
 			if(Screen.height < 500)
 				ratioB = 480 / 500F;
-			Vector3 svMatB = new Vector3(0, 0, 0);
-			Quaternion svMatC = Quaternion.Euler(0, 0, 0);
-			Vector3 svMatD = new Vector3 (ratioA, ratioB, 1.0f);
-			Matrix4x4 svMatE = Matrix4x4.TRS(svMatB, svMatC, svMatD);
+			Vector3 position = new Vector3(0, 0, 0);
+			Quaternion rotation = Quaternion.Euler(0, 0, 0);
+			Vector3 scale = new Vector3 (ratioA, ratioB, 1.0f);
+			Matrix4x4 matrix = Matrix4x4.TRS(position, rotation, scale);
 			
-			GUI.matrix = svMatE;
+			GUI.matrix = matrix;
 		}
 		
 		

@@ -9,9 +9,7 @@ public class LoadWebsiteLogin : MonoBehaviour
 {
 	public IEnumerator Start()
 	{
-		WWW www = default(WWW);
-		www = null;
-		www = new WWW("http://games.maker.example/checkversion.asp?game=2");
+		WWW www = new WWW("http://games.maker.example/checkversion.asp?game=2");
 		yield return www;
 		if (www.error != null)
 		{
@@ -19,7 +17,7 @@ public class LoadWebsiteLogin : MonoBehaviour
 		}
 		else
 		{
-			if (www.data.ToString() == GameManager.version.ToString() || www.data.ToString() == "N/A")
+			if (www.data == GameManager.version || www.data == "N/A")
 			{
 				guiText.text = string.Empty;
 			}

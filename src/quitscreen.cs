@@ -13,7 +13,7 @@ public class quitscreen : MonoBehaviour {
 
 	public IEnumerator OnMouseUp() {
 		if(!GameManager.opt_gameoptions) {
-			yield return UnityRuntimeServices.Invoke(versionG.GetComponent("versionGUI"), "doFader", new object[] { "OUT" }, typeof(MonoBehaviour));
+			yield return ((versionGUI)versionG.GetComponent("versionGUI")).doFader("OUT");
 			Application.LoadLevel("_Quit");
 		}
 	}

@@ -108,11 +108,11 @@ public class register : MonoBehaviour
 			if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 + 100, 150, 30), "Add New License")){
 				var msg = string.Empty;
 				if (nickname.Length < 1){
-					msg = RuntimeServices.op_Addition(msg, " Highscore Name, ") ;
+					msg = msg + " Highscore Name, " ;
 				}
 				if (msg != string.Empty){
-					msg = RuntimeServices.op_Addition(msg.Substring(0, msg.Length - 2), ".") ;
-					message = RuntimeServices.op_Addition("Please enter your ", msg) ;
+					msg = msg.Substring(0, msg.Length - 2) + "." ;
+					message = "Please enter your " + msg ;
 				}else{
 					StartCoroutine(validateRegistration());
 				}
@@ -146,7 +146,7 @@ public class register : MonoBehaviour
 			GUILayout.EndVertical();
 			GUILayout.BeginVertical("Box");
 			GUILayout.BeginHorizontal();
-			GUILayout.Label(RuntimeServices.op_Addition("Serial Number: ", serial), "labelc");
+			GUILayout.Label("Serial Number: " + serial, "labelc");
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.Label(message, "messagelbl");
@@ -155,23 +155,23 @@ public class register : MonoBehaviour
 			if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 + 100, 150, 30), "Register")){
 				var msg = string.Empty;
 				if (first_name.Length < 1){
-					msg = RuntimeServices.op_Addition(msg, "First Name, ") ;
+					msg = msg + "First Name, " ;
 				}
 				if (last_name.Length < 1){
-					msg = RuntimeServices.op_Addition(msg, " Last Name, ") ;
+					msg = msg + " Last Name, " ;
 				}
 				if (email.Length < 1){
-					msg = RuntimeServices.op_Addition(msg, "Email Address, ") ;
+					msg = msg + "Email Address, " ;
 				}
 				if (password.Length < 1){
-					msg = RuntimeServices.op_Addition(msg, "Password, ") ;
+					msg = msg + "Password, " ;
 				}
 				if (nickname.Length < 1){
-					msg = RuntimeServices.op_Addition(msg, " Highscore Name, ") ;
+					msg = msg + " Highscore Name, " ;
 				}
 				if (msg != string.Empty){
-					msg = RuntimeServices.op_Addition(msg.Substring(0, msg.Length - 2), ".") ;
-					message = RuntimeServices.op_Addition("Please enter your ", msg) ;
+					msg = msg.Substring(0, msg.Length - 2) + "." ;
+					message = "Please enter your " + msg ;
 				}else{
 					StartCoroutine(validateRegistration());
 				}

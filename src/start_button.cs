@@ -16,8 +16,7 @@ public class Start_Button : MonoBehaviour
 	public IEnumerator OnMouseUp()
 	{
 		int env_index = 0;
-		int env_indexX = 0;
-		float g = default(float);
+		int night_env_index = 0;
 		Vector3 v = default(Vector3);
 		if (GameManager.opt_gameoptions)
 		{
@@ -66,9 +65,8 @@ public class Start_Button : MonoBehaviour
 			GameManager.hardtoreach_num = 0;
 			GameManager.num_bonuses = 0;
 			GameManager.scores_saved = false;
-			g = 9.81f * -1;
 			v = Physics.gravity;
-			v.y = g;
+			v.y = 9.81f * -1;
 			Physics.gravity = v;
 			GameManager.camcolliding = 0;
 			if (this.name == "menu_crazy")
@@ -121,49 +119,49 @@ public class Start_Button : MonoBehaviour
 				GameManager.gameTimer = 360;
 			}
 			GameManager.gameRunning = true;
-			yield return UnityRuntimeServices.Invoke(versionG.GetComponent("versionGUI"), "doFader", new object[] { "OUT" }, typeof(MonoBehaviour));
+			yield return ((versionGUI)versionG.GetComponent("versionGUI")).doFader("OUT");
 			GameManager.env_choice = 1;
 			GameManager.car_choice = 1;
 			if (GameManager.opt_nighttime != 0)
 			{
-				env_indexX = GameManager.env_choice;
-				if (env_indexX == 1)
+				night_env_index = GameManager.env_choice;
+				if (night_env_index == 1)
 				{
 					Application.LoadLevel("_Level1_Night");
 				}
-				else if (env_indexX == 2)
+				else if (night_env_index == 2)
 				{
 					Application.LoadLevel("_Level2_Night");
 				}
-				else if (env_indexX == 3)
+				else if (night_env_index == 3)
 				{
 					Application.LoadLevel("_Level3_Night");
 				}
-				else if (env_indexX == 4)
+				else if (night_env_index == 4)
 				{
 					Application.LoadLevel("_Level4_Night");
 				}
-				else if (env_indexX == 5)
+				else if (night_env_index == 5)
 				{
 					Application.LoadLevel("_Level5_Night");
 				}
-				else if (env_indexX == 6)
+				else if (night_env_index == 6)
 				{
 					Application.LoadLevel("_Level6_Night");
 				}
-				else if (env_indexX == 7)
+				else if (night_env_index == 7)
 				{
 					Application.LoadLevel("_Level7_Night");
 				}
-				else if (env_indexX == 8)
+				else if (night_env_index == 8)
 				{
 					Application.LoadLevel("_Level8_Night");
 				}
-				else if (env_indexX == 9)
+				else if (night_env_index == 9)
 				{
 					Application.LoadLevel("_Level9_Night");
 				}
-				else if (env_indexX == 10)
+				else if (night_env_index == 10)
 				{
 					Application.LoadLevel("_Level10_Night");
 				}

@@ -24,8 +24,8 @@ public class swapCubeMap : MonoBehaviour {
 			else
 			{
 				
-				gameTimer gH = (gameTimer)GameObject.Find("GameStatus").GetComponent("gameTimer");
-				renderer.material.SetTexture("_Cube", gH.myCubeMap);
+				gameTimer gTimer = (gameTimer)GameObject.Find("GameStatus").GetComponent("gameTimer");
+				renderer.material.SetTexture("_Cube", gTimer.myCubeMap);
 			}
 	}
 }

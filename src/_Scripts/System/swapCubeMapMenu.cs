@@ -20,27 +20,27 @@ public class swapCubeMapMenu : MonoBehaviour {
 	
 	public void swap()
 	{
-		var toof=GameManager.env_choice;
+		var envChoice=GameManager.env_choice;
 		
-		if(toof== 1)
+		if(envChoice== 1)
 			renderer.material= cube1;
-		else if(toof== 2)
+		else if(envChoice== 2)
 			renderer.material= cube2;
-		else if(toof== 3)
+		else if(envChoice== 3)
 			renderer.material= cube3;
-		else if(toof== 4)
+		else if(envChoice== 4)
 			renderer.material= cube4;
-		else if(toof== 5)
+		else if(envChoice== 5)
 			renderer.material= cube5;
-		else if(toof== 6)
+		else if(envChoice== 6)
 			renderer.material= cube6;
-		else if(toof== 7)
+		else if(envChoice== 7)
 			renderer.material= cube7;
-		else if(toof== 8)
+		else if(envChoice== 8)
 			renderer.material= cube8;
-		else if(toof== 9)
+		else if(envChoice== 9)
 			renderer.material= cube9;
-		else if(toof== 10)
+		else if(envChoice== 10)
 			renderer.material= cube10;
 	
 		

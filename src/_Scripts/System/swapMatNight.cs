@@ -11,11 +11,11 @@ public class swapMatNight : MonoBehaviour {
 	}
 	public void swap()
 	{
-	var toof=GameManager.opt_nighttime;
+	var nightTime=GameManager.opt_nighttime;
 		
-		if(toof == 0)
+		if(nightTime == 0)
 			renderer.material= day;
-		else if(toof == 1)
+		else if(nightTime == 1)
 			renderer.material= night;
 		else
 			renderer.material= day;

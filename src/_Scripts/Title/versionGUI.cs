@@ -18,7 +18,7 @@ public class versionGUI : MonoBehaviour {
 		
 		if(www.error == null)
 		{
-			if (www.data.ToString() == GameManager.version.ToString() || www.data.ToString()=="N/A")
+			if (www.data == GameManager.version || www.data=="N/A")
 			{	
 				download=false;
 			}
@@ -26,7 +26,7 @@ public class versionGUI : MonoBehaviour {
 			{
 				
 				download=true;
-				ver=www.data.ToString();
+				ver=www.data;
 			}
 		}
 		

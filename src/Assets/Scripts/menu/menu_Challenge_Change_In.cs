@@ -101,9 +101,9 @@ public class menu_Challenge_Change_In : MonoBehaviour
 
 	private static void SetX(Transform item, float x)
 	{
-		Vector3 f = item.transform.localPosition;
-		f.x = x;
-		item.transform.localPosition = f;
+		Vector3 pos = item.transform.localPosition;
+		pos.x = x;
+		item.transform.localPosition = pos;
 	}
 
 	private static void LerpX(Transform item, float target, float speed)

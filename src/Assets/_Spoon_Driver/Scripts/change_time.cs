@@ -14,8 +14,8 @@ public class change_time : MonoBehaviour {
 	// Use this for initialization
 	public void  Start (){
 	
-	int selected_VEHICLE = GameManager.opt_nighttime;
-	switch( selected_VEHICLE ) {
+	int selected_TIME = GameManager.opt_nighttime;
+	switch( selected_TIME ) {
 	case 0: 
 		car_gui.texture = car1;
 		break;
@@ -43,8 +43,8 @@ public class change_time : MonoBehaviour {
 	if (GameManager.opt_nighttime > 1){GameManager.opt_nighttime = 0;}
 
 	
-	int selected_ENV = GameManager.opt_nighttime;
-	switch( selected_ENV ) {
+	int selected_TIME = GameManager.opt_nighttime;
+	switch( selected_TIME ) {
 	case 0: 
 		car_gui.texture = car1;
 		break;
