@@ -1,5 +1,5 @@
 // Stand-in for the UnityScript runtime that the decompiled scripts call (Boo.Lang.Runtime, UnityScript.Lang):
-// late-bound property access, calls and operators on boxed values, and the builtins parseInt/parseFloat.
+// late-bound property access, calls and operators on boxed values, and the builtin parseInt.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -55,17 +55,6 @@ namespace Boo.Lang.Runtime
 			return Convert.ChangeType(o, type, CultureInfo.InvariantCulture);
 		}
 
-		public static object GetProperty(object target, string name)
-		{
-			Type t = target as Type ?? target.GetType();
-			object self = target is Type ? null : target;
-			PropertyInfo p = t.GetProperty(name, Any);
-			if (p != null) return p.GetValue(self, null);
-			FieldInfo f = t.GetField(name, Any);
-			if (f != null) return f.GetValue(self);
-			throw new MissingMemberException(t.Name, name);
-		}
-
 		public static object SetProperty(object target, string name, object value)
 		{
 			Type t = target as Type ?? target.GetType();
@@ -104,14 +93,6 @@ namespace UnityScript.Lang
 			int v;
 			return int.TryParse((s ?? string.Empty).Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0;
 		}
-		public static int parseInt(float f) { return (int)f; }
-		public static int parseInt(int i) { return i; }
-		public static float parseFloat(string s)
-		{
-			float v;
-			return float.TryParse((s ?? string.Empty).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f;
-		}
-		public static float parseFloat(float f) { return f; }
 	}
 
 	public static class UnityRuntimeServices
