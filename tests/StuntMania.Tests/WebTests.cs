@@ -1,4 +1,4 @@
-// The jobs that talk to the game's servers (design §3, §8.2, §8.17, §8.18), against the web stand-in started
+// The jobs that talk to the game's servers, against the web stand-in started
 // here on a free loopback port, which the WWW stand-in reaches as its proxy.
 using System;
 using System.IO;
