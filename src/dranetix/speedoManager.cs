@@ -41,7 +41,7 @@ public class speedoManager : MonoBehaviour {
 				GUI.matrix=tMatrix;
 			}
 			if ((GameManager.opt_speedo)||(GameManager.nitroEnabled)||((GameManager.gameMode!="timed")&&(GameManager.gameMode!="crazy"))) {
-				GUI.Label(new Rect(Screen.width/dX-190, Screen.height/dX-83, 200, 30),f.ToString().PadLeft(3, "0"[0]), "interface_values_big");
+				GUI.Label(new Rect(Screen.width/dX-190, Screen.height/dX-83, 200, 30),f.ToString().PadLeft(3, '0'), "interface_values_big");
 				if (GameManager.opt_fps) GUI.Label(new Rect(Screen.width/dX-190, Screen.height/dX-60, 200, 30),GameManager.fps, "interface_values_small");
 				GUI.DrawTexture(new Rect(Screen.width/dX-200, Screen.height/dX-200, 200, 200), speedo[(int)Mathf.Round(f/2)]);
 				if (GameManager.nitroEnabled) {

@@ -363,16 +363,16 @@ public class score_manager : MonoBehaviour
 			{
 				myGame = (myGame) + (" " + GameManager.gameTime);
 			}
-			myStat = ("Car:           " + myCar.PadRight(10, " "[0])) + "\n";
-			myStat = (myStat) + (("Level:         " + myEnv.PadRight(22, " "[0])) + "\n");
-			myStat = (myStat) + (("Game Type:     " + myGame.PadRight(10, " "[0])) + "\n");
-			myStat = (myStat) + (("Spin Score:    " + GameManager.rotScore.ToString().PadLeft(7, "0"[0])) + "\n");
-			myStat = (myStat) + (("Bonuses Score: " + GameManager.bonScore.ToString().PadLeft(7, "0"[0])) + "\n");
-			myStat = (myStat) + (("Misc Score:    " + (GameManager.genScore - GameManager.bonScore - GameManager.rotScore).ToString().PadLeft(7, "0"[0])) + "\n");
-			myStat = (myStat) + (("TOTAL Score:   " + GameManager.genScore.ToString().PadLeft(7, "0"[0])) + "\n\n");
-			myStat = (myStat) + (("HangTimes:     " + GameManager.hangTime.ToString().PadLeft(3, "0"[0])) + "   SuperSpins:    " + GameManager.superSpin.ToString().PadLeft(3, "0"[0]) + "\n");
-			myStat = (myStat) + (("Awesome HT:    " + GameManager.hangTimeA.ToString().PadLeft(3, "0"[0])) + "   Wheelies:      " + GameManager.Wheelie.ToString().PadLeft(3, "0"[0]) + "\n");
-			myStat = (myStat) + (("Insane HT:     " + GameManager.hangTimeI.ToString().PadLeft(3, "0"[0])) + "\n");
+			myStat = ("Car:           " + myCar.PadRight(10, ' ')) + "\n";
+			myStat = (myStat) + (("Level:         " + myEnv.PadRight(22, ' ')) + "\n");
+			myStat = (myStat) + (("Game Type:     " + myGame.PadRight(10, ' ')) + "\n");
+			myStat = (myStat) + (("Spin Score:    " + GameManager.rotScore.ToString().PadLeft(7, '0')) + "\n");
+			myStat = (myStat) + (("Bonuses Score: " + GameManager.bonScore.ToString().PadLeft(7, '0')) + "\n");
+			myStat = (myStat) + (("Misc Score:    " + (GameManager.genScore - GameManager.bonScore - GameManager.rotScore).ToString().PadLeft(7, '0')) + "\n");
+			myStat = (myStat) + (("TOTAL Score:   " + GameManager.genScore.ToString().PadLeft(7, '0')) + "\n\n");
+			myStat = (myStat) + (("HangTimes:     " + GameManager.hangTime.ToString().PadLeft(3, '0')) + "   SuperSpins:    " + GameManager.superSpin.ToString().PadLeft(3, '0') + "\n");
+			myStat = (myStat) + (("Awesome HT:    " + GameManager.hangTimeA.ToString().PadLeft(3, '0')) + "   Wheelies:      " + GameManager.Wheelie.ToString().PadLeft(3, '0') + "\n");
+			myStat = (myStat) + (("Insane HT:     " + GameManager.hangTimeI.ToString().PadLeft(3, '0')) + "\n");
 		}
 		StartCoroutine(doFader("IN"));
 	}
@@ -899,7 +899,7 @@ public class score_manager : MonoBehaviour
 		else
 		{
 			str = WWW.UnEscapeURL(www.data);
-			retVal = str.Split("@"[0]);
+			retVal = str.Split('@');
 			myScore = retVal[0];
 			cur = int.Parse(retVal[1]);
 			recs = int.Parse(retVal[2]);

@@ -682,7 +682,7 @@ public class Car : MonoBehaviour
 			}
 			if (((collision.collider.name.IndexOf("myTeleport") > -1) && GameManager.teleportEnabled) && (nextTeleport < Time.fixedTime))
 			{
-				string[] split = collision.collider.name.Split("_"[0]);
+				string[] split = collision.collider.name.Split('_');
 				int tele_id = UnityBuiltins.parseInt(split[1]);
 				while (tele_id == UnityBuiltins.parseInt(split[1]))
 					tele_id = UnityEngine.Random.Range(0, GameManager.numTeleports);
