@@ -252,10 +252,11 @@ public class CarTrike : MonoBehaviour
 			arrowTarget = GameObject.Find(GameManager.nextBubble.ToString()).transform;
 		}
 		camMAIN = GameObject.Find("camera_Main");
-		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).target = gameObject.transform;
-		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).targetCam = camTARGET;
-		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).targetLock = camLOCK;
-		((SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow))).targetPOV = camPOV;
+		SmoothFollow follow = (SmoothFollow)camMAIN.GetComponent(typeof(SmoothFollow));
+		follow.target = gameObject.transform;
+		follow.targetCam = camTARGET;
+		follow.targetLock = camLOCK;
+		follow.targetPOV = camPOV;
 		cansuperspin = true;
 		if (GameManager.opt_mirror != 0)
 		{
