@@ -154,6 +154,8 @@ public class WebTests : GameTest, IDisposable
 		Assert.Contains("  20. ", screen);
 		Assert.DoesNotContain("  21. ", screen);
 		Assert.Contains("Button \"Previous\" (disabled)", screen);
+		Run("button All Cars", "frames 1");
+		Assert.Contains("Button \"Next\" (disabled)", Screen()); // while the list reloads
 		Run("button Next", "frames 2");
 		screen = Screen();
 		Assert.Matches(@"21\. +500 ", screen);

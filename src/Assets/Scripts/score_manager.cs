@@ -37,6 +37,8 @@ public class score_manager : MonoBehaviour
 
 	private bool readyPage = false;
 
+	private bool posting = false;
+
 	private float tm = 0.0f;
 
 	private float fader = 1f;
@@ -666,7 +668,7 @@ public class score_manager : MonoBehaviour
 			{
 				GUI.enabled = false;
 			}
-			if (GameManager.filterNumber > 0)
+			if (readyPage && GameManager.filterNumber > 0)
 			{
 				GUI.enabled = true;
 			}
@@ -679,7 +681,7 @@ public class score_manager : MonoBehaviour
 				GameManager.filterNumber -= 20;
 				StartCoroutine(GetScores());
 			}
-			if (cur < recs)
+			if (readyPage && cur < recs)
 			{
 				GUI.enabled = true;
 			}
@@ -698,7 +700,7 @@ public class score_manager : MonoBehaviour
 				GameManager.scores_saved = true;
 				StartCoroutine(doFader("OUT"));
 			}
-			if (!GameManager.opt_saving && !GameManager.scores_saved && GameManager.genScore > 0)
+			if (!posting && !GameManager.opt_saving && !GameManager.scores_saved && GameManager.genScore > 0)
 			{
 				if (GUI.Button(new Rect(550, 570, 100, 30), "Save Score"))
 				{
@@ -797,7 +799,9 @@ public class score_manager : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator saveScore()
 	{
+		posting = true;
 		yield return StartCoroutine(PostScores());
+		posting = false;
 		StartCoroutine(GetScores());
 	}
 
