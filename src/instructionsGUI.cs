@@ -7,6 +7,7 @@ public class instructionsGUI : MonoBehaviour {
 	public GUISkin mySkin;
 	
 	private float fader = 1.0f;
+	private bool fadingOut = false;
 	
 	private Vector2 scrollPosition = Vector2.zero;
 	private int scrollHeight = Screen.height;
@@ -227,9 +228,9 @@ public class instructionsGUI : MonoBehaviour {
 			GUILayout.EndVertical();
 			GUILayout.EndHorizontal();
 			
-			GUILayout.EndScrollView();
-			
 			GUILayout.EndVertical();
+			
+			GUILayout.EndScrollView();
 			
 		break;
 		case 3:
@@ -362,7 +363,8 @@ public class instructionsGUI : MonoBehaviour {
 				controlsNum = 0;
 		}
 		GUILayout.FlexibleSpace();
-		if (GUILayout.Button ("Back To Menu", GUILayout.Height(30))) {
+		if (GUILayout.Button ("Back To Menu", GUILayout.Height(30)) && !fadingOut) {
+			fadingOut = true;
 			StartCoroutine(doFader("OUT"));
 		}
 		

@@ -112,9 +112,12 @@ public class TitleTests : GameTest
 	[Fact]
 	public void GameOptions_ChangeSaveAndClose_TitleVisible_NextBootReadsThemBack()
 	{
+		PlayerPrefs.SetInt("opt_def_camera", 7);
 		Boot();
-		Run("click menu_opt", "frames 60");
-		Assert.Contains("StuntMANIA Game Options", Screen());
+		Run("click menu_opt");
+		for (int i = 0; i < 60 && !Screen().Contains("StuntMANIA Game Options"); i++) Run("frames 1");
+		Assert.Contains("Label \"Normal Dynamic\"", Screen());  // a saved camera out of range shows as the one it becomes
+		Run("frames 60");
 		Run("button [Right_Arrow] 0", "frames 1");  // sound: Music & SFX → Sound Off
 		Run("button [Right_Arrow] 2", "frames 1");  // camera: Normal Dynamic → Top Dynamic
 		Run("slider 0 5.5", "frames 1", "slider 2 0.25", "frames 1", "button FPS Counter", "frames 1", "button Include Driving Obstacles", "frames 1");
@@ -159,7 +162,9 @@ public class TitleTests : GameTest
 		Run("button Show GamePad Controls", "frames 2");
 		Assert.Contains("Label \"imageGamepad\"", Screen());
 		Assert.Contains("Button \"Show Keyboard Controls\"", Screen());
-		Run("button Back To Menu", "frames 60");
+		Run("button Back To Menu", "frames 15", "button Back To Menu", "frames 1");
+		Assert.Matches(@"\[black\] alpha 0\.[5-9]", Screen());  // a second click does not restart the fade
+		Run("frames 60");
 		Assert.Equal("_Title", Application.loadedLevelName);
 	}
 

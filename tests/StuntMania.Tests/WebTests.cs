@@ -89,7 +89,9 @@ public class WebTests : GameTest, IDisposable
 		Assert.Equal("_Demo", Application.loadedLevelName);
 		Assert.Matches(@"1\. +777  RAZOR", screen);
 		Assert.DoesNotContain("Unable to connect", screen);
-		Run("button Back To Menu", "wait 1");
+		Run("button Back To Menu", "frames 15", "button Back To Menu", "frames 1");
+		Assert.Matches(@"\[black\] alpha 0\.[5-9]", Screen());  // a second click does not restart the fade
+		Run("wait 1");
 		Assert.Equal("_Title", Application.loadedLevelName);
 	}
 

@@ -39,6 +39,8 @@ public class score_manager : MonoBehaviour
 
 	private bool posting = false;
 
+	private bool fadingOut = false;
+
 	private float tm = 0.0f;
 
 	private float fader = 1f;
@@ -695,8 +697,9 @@ public class score_manager : MonoBehaviour
 				StartCoroutine(GetScores());
 			}
 			GUI.enabled = true;
-			if (GUI.Button(new Rect(700, 570, 100, 30), "Back To Menu"))
+			if (GUI.Button(new Rect(700, 570, 100, 30), "Back To Menu") && !fadingOut)
 			{
+				fadingOut = true;
 				GameManager.scores_saved = true;
 				StartCoroutine(doFader("OUT"));
 			}

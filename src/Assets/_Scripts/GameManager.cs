@@ -474,7 +474,7 @@ public class GameManager : MonoBehaviour
 				
 				default:
 				{
-					GUILayout.Label("Locked Behind Car", "labelC");
+					GUILayout.Label("Normal Dynamic", "labelC");
 					GameManager.opt_def_camera = 1;
 					break;
 				}
