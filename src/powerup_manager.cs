@@ -74,12 +74,12 @@ public class powerup_manager : MonoBehaviour {
 			pSliderDone = true;
 		}
 		
-		if(pSuperspinMover < pSuperspinMoveto) pSuperspinMover = (int)Mathf.Lerp(pSuperspinMover, pSuperspinMoveto, Time.deltaTime*6);
-		if(pMirrorMover < pMirrorMoveto) pMirrorMover = (int)Mathf.Lerp(pMirrorMover, pMirrorMoveto, Time.deltaTime*6);
-		if(pNitroMover < pNitroMoveto) pNitroMover = (int)Mathf.Lerp(pNitroMover, pNitroMoveto, Time.deltaTime*6);
-		if(pTeleportMover < pTeleportMoveto) pTeleportMover = (int)Mathf.Lerp(pTeleportMover, pTeleportMoveto, Time.deltaTime*6);
-		if(pGravityMover < pGravityMoveto) pGravityMover = (int)Mathf.Lerp(pGravityMover, pGravityMoveto, Time.deltaTime*6);
-		if(pSliderMover < pSliderMoveto) pSliderMover = (int)Mathf.Lerp(pSliderMover, pSliderMoveto, Time.deltaTime*6);
+		if(pSuperspinMover < pSuperspinMoveto) pSuperspinMover = Mathf.CeilToInt(Mathf.Lerp(pSuperspinMover, pSuperspinMoveto, Time.deltaTime*6));
+		if(pMirrorMover < pMirrorMoveto) pMirrorMover = Mathf.CeilToInt(Mathf.Lerp(pMirrorMover, pMirrorMoveto, Time.deltaTime*6));
+		if(pNitroMover < pNitroMoveto) pNitroMover = Mathf.CeilToInt(Mathf.Lerp(pNitroMover, pNitroMoveto, Time.deltaTime*6));
+		if(pTeleportMover < pTeleportMoveto) pTeleportMover = Mathf.CeilToInt(Mathf.Lerp(pTeleportMover, pTeleportMoveto, Time.deltaTime*6));
+		if(pGravityMover < pGravityMoveto) pGravityMover = Mathf.CeilToInt(Mathf.Lerp(pGravityMover, pGravityMoveto, Time.deltaTime*6));
+		if(pSliderMover < pSliderMoveto) pSliderMover = Mathf.CeilToInt(Mathf.Lerp(pSliderMover, pSliderMoveto, Time.deltaTime*6));
 
 // nitro
 		if(GameManager.nitroTime > -1f && GameManager.nitroEnabled) {

@@ -197,6 +197,7 @@ namespace UnityEngine
 			return a + d * Clamp01(t);
 		}
 		public static float Round(float f) { return (float)Math.Round(f); }
+		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }

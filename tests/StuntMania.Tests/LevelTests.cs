@@ -14,6 +14,13 @@ public class LevelTests : GameTest
 	void Play(string item = "menu_crazy") { Run("click " + item, "wait 4"); }
 	// Moves the car up into the air after a short drive (so its body is awake), heading on.
 	void Lift(float height) { Run("hold up", "wait 0.5", "release up"); Car.position = new Vector3(0, height, Car.position.z); }
+	// The same bonus again just behind it: within half a second the car does not score it, so it stays.
+	static GameObject Behind(GameObject first)
+	{
+		GameObject again = (GameObject)UnityEngine.Object.Instantiate(first, first.transform.position + new Vector3(0, 0, 1.5f), Quaternion.identity);
+		again.name = first.name;
+		return again;
+	}
 	// Runs frames until the game reaches a state, for at most some seconds.
 	void Until(Func<bool> reached, float seconds = 10f)
 	{
@@ -262,7 +269,10 @@ public class LevelTests : GameTest
 			Boot();
 			GameManager.car_choice = choice;
 			GameManager.opt_motionblur = GameManager.opt_motionblurscale = true;
-			Run("load _Level1", "wait 3.2", "hold up", "wait 2");
+			Run("load _Level1", "wait 3.2");
+			GameObject first = Find("bonus_100p"), again = Behind(first);
+			Run("hold up", "wait 2");
+			Assert.True(first == null && again != null);
 			Assert.Equal(choice == 5, Car.GetComponent<CarTrike>() != null);
 			Assert.True(Car.position.z > 8f);
 			Assert.True(GameManager.speedoRPM > 8f);
@@ -321,6 +331,9 @@ public class LevelTests : GameTest
 		Assert.True(GameManager.mirrorEnabled && GameManager.superjumpEnabled && GameManager.gravityEnabled && GameManager.sliderEnabled && GameManager.teleportEnabled);
 		foreach (string icon in new[] { "p_nitro", "p_mirror", "p_superjump", "p_gravity_0", "p_slider", "p_teleport" })
 			Assert.Contains("Texture \"" + icon + "\"", Screen());
+		object nitroIcon = typeof(powerup_manager).GetField("pNitroMover", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.GetValue(UnityEngine.Object.FindObjectOfType(typeof(powerup_manager)));
+		Assert.Equal(UnityEngine.Screen.height - 65, nitroIcon);   // the first icon slides all the way into the first slot
 		Assert.Equal(3, GameManager.numTeleports);
 		Assert.True(GameManager.showNitro);
 		Run("button OK", "frames 2");

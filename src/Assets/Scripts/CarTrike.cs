@@ -890,6 +890,10 @@ public class CarTrike : MonoBehaviour
 				}
 			}
 		}
+		else
+		{
+			yield break;
+		}
 		if (collision.collider.name.IndexOf("myTele") == -1 && collision.collider.name.IndexOf("Lever") == -1 && collision.collider.name.IndexOf("bubble") == -1 && collision.collider.name.IndexOf("pnch") == -1 && collision.collider.name.IndexOf("peg") == -1 && collision.collider.name.IndexOf("camera") == -1)
 		{
 			Destroy(collision.collider.gameObject);

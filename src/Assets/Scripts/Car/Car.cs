@@ -796,6 +796,8 @@ public class Car : MonoBehaviour
 					audioBonus.audio.Play();
 			}
 		}
+		else
+			yield break;
 		if ((collision.collider.name.IndexOf("padd") == -1) && (collision.collider.name.IndexOf("tunnel_t") == -1) && (collision.collider.name.IndexOf("myTele") == -1) && (collision.collider.name.IndexOf("Lever") == -1) && (collision.collider.name.IndexOf("bubble") == -1) && (collision.collider.name.IndexOf("pnch") == -1)
 			&& (collision.collider.name.IndexOf("peg") == -1) && (collision.collider.name.IndexOf("camera") == -1))
 			UnityEngine.Object.Destroy(collision.collider.gameObject);
