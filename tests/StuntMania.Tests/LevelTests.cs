@@ -14,13 +14,6 @@ public class LevelTests : GameTest
 	void Play(string item = "menu_crazy") { Run("click " + item, "wait 4"); }
 	// Moves the car up into the air after a short drive (so its body is awake), heading on.
 	void Lift(float height) { Run("hold up", "wait 0.5", "release up"); Car.position = new Vector3(0, height, Car.position.z); }
-	// The same bonus again just behind it: within half a second the car does not score it, so it stays.
-	static GameObject Behind(GameObject first)
-	{
-		GameObject again = (GameObject)UnityEngine.Object.Instantiate(first, first.transform.position + new Vector3(0, 0, 1.5f), Quaternion.identity);
-		again.name = first.name;
-		return again;
-	}
 	// Runs frames until the game reaches a state, for at most some seconds.
 	void Until(Func<bool> reached, float seconds = 10f)
 	{
@@ -270,7 +263,9 @@ public class LevelTests : GameTest
 			GameManager.car_choice = choice;
 			GameManager.opt_motionblur = GameManager.opt_motionblurscale = true;
 			Run("load _Level1", "wait 3.2");
-			GameObject first = Find("bonus_100p"), again = Behind(first);
+			GameObject first = Find("bonus_100p");
+			GameObject again = (GameObject)UnityEngine.Object.Instantiate(first, first.transform.position + new Vector3(0, 0, 1.5f), Quaternion.identity);
+			again.name = first.name;   // the same bonus just behind: within half a second it is not scored, so it stays
 			Run("hold up", "wait 2");
 			Assert.True(first == null && again != null);
 			Assert.Equal(choice == 5, Car.GetComponent<CarTrike>() != null);
